@@ -1,0 +1,9 @@
+namespace BRIROVO
+{
+    /// <summary>
+    /// Has no members, so an instance carries no data.
+    /// </summary>
+    public class DuixiangDefenMx
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Common;
+using System.Windows.Forms;
+
+namespace BRIROVO
+{
+    class ExportExcelByZongFen
+    {
+        
+    }
+}

@@ -1,0 +1,9 @@
+namespace OperatorLog
+{
+    /// <summary>
+    /// Declares no members, so it holds no state and writes nothing.
+    /// </summary>
+    class APPLog
+    {
+    }
+}
