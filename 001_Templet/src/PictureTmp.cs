@@ -32,7 +32,7 @@ namespace Templet
                 }
                 else
                 {
-                    string filepath = Application.StartupPath + "\\sys\\syspicture\\" + strtxt;
+                    string filepath = Path.Combine(Application.StartupPath, "sys", "syspicture", strtxt);
                     return filepath;
                 }
             }
@@ -42,7 +42,7 @@ namespace Templet
                 // Files inside sys\syspicture are stored by file name only, so the getter rebuilds
                 // the full path from the current startup folder. The directory must match that
                 // folder string exactly.
-                if (str == Application.StartupPath + "\\sys\\syspicture")
+                if (str == Path.Combine(Application.StartupPath, "sys", "syspicture"))
                 {
                     strtxt = Path.GetFileName(value);
                 }

@@ -161,7 +161,7 @@ namespace Templet
                 {
                     return bkImageFile;
                 }
-                string bkfile = Application.StartupPath + "\\sys\\syspicture\\" + bkImageFile;
+                string bkfile = Path.Combine(Application.StartupPath, "sys", "syspicture", bkImageFile);
                 return bkfile;
             }
             set
@@ -174,7 +174,7 @@ namespace Templet
                     bkImageFile = value;
                 else
                 {
-                    bkImageFile = Application.StartupPath + "\\sys\\syspicture\\" + value;
+                    bkImageFile = Path.Combine(Application.StartupPath, "sys", "syspicture", value);
                 }
                 // Raising the flag and dropping the brush makes the next DrawBk reload the image.
                 bCheckDrawBkImage = true;
@@ -559,9 +559,9 @@ namespace Templet
                 // The image is loaded once per flag reset. It is sized to the rect passed on that
                 // first draw, and later size changes do not rebuild it until BkImageFile is set
                 // again. A missing file falls back to a solid bkColor.
-                if (File.Exists(bkImageFile))
+                if (File.Exists(BkImageFile))
                 {
-                    Image img = Image.FromFile(bkImageFile);
+                    Image img = Image.FromFile(BkImageFile);
                     Image img2 = img.GetThumbnailImage(rect.Width, rect.Height, new Image.GetThumbnailImageAbort(IsTrue), IntPtr.Zero);
                     img.Dispose();
                     bkBrush = new TextureBrush(img2);
@@ -700,7 +700,7 @@ namespace Templet
         {
             System.Xml.XmlElement xel = (XmlElement)objNode;
             xel.SetAttribute("nameid", this.nameid);
-            xel.SetAttribute("type", this.type.ToString());
+            xel.SetAttribute("type", TempeltItemTypeName.Of(this.type));
             xel.SetAttribute("bsys", this.bsys.ToString());
             
             xel.SetAttribute("visible", this.visible.ToString());

@@ -454,7 +454,7 @@ namespace Templet
             zhzi.MinRang = 0;
             zhzi.MaxRang = 100;
             // Gives the new bar its initial height from the ranges just set.
-            zhzi.SetValue(1);
+            zhzi.SetValue(1.0);
             zhzi.width = clientRect.Width - 10;
 
             // The label is hidden only after the bar height has been computed, so that height
@@ -573,8 +573,7 @@ namespace Templet
                 CountZhuziMaxHeightPix();
                 if (zhzi!=null)
                 {
-                    string svalue = zhzi.GetValue();
-                    SetValue((float)float.Parse(svalue));
+                    SetValue(zhzi.Value);
                 }
             }
         }

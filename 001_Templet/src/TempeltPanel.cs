@@ -305,7 +305,7 @@ namespace Templet
                 // Before the buffers exist, nothing is measured and a size built from the panel
                 // dimensions is returned.
                 Size psize = this.panel.Size;
-                return new SizeF(psize.Height, panel.Size.Width);
+                return new SizeF(psize.Width, psize.Height);
             }
         }
         /// 内存绘画
