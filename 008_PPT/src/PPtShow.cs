@@ -23,7 +23,7 @@ namespace PPT
         /// </summary>
         string m_openfile = string.Empty;
 
-        private Microsoft.Office.Interop.PowerPoint.Application m_pptApplication;
+        private Microsoft.Office.Interop.PowerPoint.Application m_pptApplication = new Microsoft.Office.Interop.PowerPoint.Application();
         private Microsoft.Office.Interop.PowerPoint.Presentation m_pptPresentation;
         private Microsoft.Office.Interop.PowerPoint.SlideShowWindow m_ppShowTypeSpeakerWnd;
 
@@ -142,14 +142,10 @@ namespace PPT
         {
            Microsoft.Office.Interop.PowerPoint.Presentation  m_ppt = m_pptApplication.ActivePresentation;
 
-            if (m_ppt != null)
-            {
                 if(m_ppt == null || string.IsNullOrEmpty(m_ppt.FullName))
 		        {
 			        return false;
 		        }
-		
-            }
 
             SlideShowSettings showsettings = m_ppt.SlideShowSettings;
             // Speaker type runs full screen, unlike the window type used by Open.
@@ -229,13 +225,10 @@ namespace PPT
 		{
 			Microsoft.Office.Interop.PowerPoint.Presentation m_ppt = m_pptApplication.ActivePresentation;
 
-            if (m_ppt != null)
-            {
                 if(m_ppt == null || string.IsNullOrEmpty(m_ppt.FullName))
 		        {
 			        return string.Empty;
 		        }
-            }
             string strFullname = m_ppt.FullName;
 			return strFullname;
 		}

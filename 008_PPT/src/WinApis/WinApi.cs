@@ -38,4 +38,19 @@ namespace PPT.WinApis
     }
 
     
+    public enum SetWindowPosFlags : uint
+    {
+        SWP_NOSIZE = 0x0001,
+    }
+
+    /// <summary>
+    /// user32 calls, as Templet.WinApi makes them for the program's own windows.
+    /// </summary>
+    public class WinApi
+    {
+        public static bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags)
+        {
+            return Templet.WinApi.SetWindowPos(hWnd, hWndInsertAfter, X, Y, cx, cy, uFlags);
+        }
+    }
 }
