@@ -6,7 +6,7 @@ using System.IO;
 using System.Collections.Specialized;
 using System.Drawing;
 
-namespace Tools
+namespace Templet
 {
     public class IniFiles
     {

@@ -20,5 +20,10 @@ namespace Tools
         /// </summary>
         [DllImport("Wd32.dll")]
         public static extern void DetchClosefile(IntPtr hfilewnd); 
+
+        public static void KillSpecialExcel(IntPtr hwnd)
+        {
+            ExpExcel.ExcelHelper.KillSpecialExcel(hwnd);
+        }
     }
 }

@@ -18,6 +18,26 @@ namespace Tools.ImpExcel
         int m_rowsint, m_columnsint;
 
 
+        /// <summary>
+        /// worksheet is 1-based; the counts are those of the sheet's used range. Any failure returns false.
+        /// </summary>
+        public bool Open(string sfile, int worksheet)
+        {
+            try
+            {
+                m_excelfile = sfile;
+                m_excel = new Microsoft.Office.Interop.Excel.Application();
+                m_workbook = m_excel.Workbooks.Open(sfile);
+                m_worksheet = (Worksheet)m_workbook.Worksheets[worksheet];
+                m_rowsint = m_worksheet.UsedRange.Rows.Count;
+                m_columnsint = m_worksheet.UsedRange.Columns.Count;
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
         public int RowsCount()
         {
             return m_rowsint;
