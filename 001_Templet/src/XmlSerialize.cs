@@ -134,13 +134,13 @@ namespace Templet
                 StringBuilder stringBuilder = new StringBuilder(1024 * 5);
                 try
                 {
-                    // ReadLine strips line breaks, so lines are joined with nothing between them.
+                    // ReadLine strips line breaks, so each line is put back with one.
                     // A read error leaves whatever was read so far, and that partial text is still
                     // deserialized.
                     string str = streamReader.ReadLine();
                     while (str != null)
                     {
-                        stringBuilder.Append(str);
+                        stringBuilder.AppendLine(str);
                         str = streamReader.ReadLine();
                     }
                 }

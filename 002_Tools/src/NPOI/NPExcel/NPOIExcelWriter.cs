@@ -145,9 +145,9 @@ namespace Tools.NPOI.NPExcel
                 FileStream fs = null;
                 try
                 {
-                    //文件存在追加覆盖
+                    //文件存在则覆盖(截断旧内容)
                     if (File.Exists(m_excelfile))
-                        fs = new FileStream(m_excelfile, FileMode.Open, FileAccess.Write);
+                        fs = new FileStream(m_excelfile, FileMode.Create, FileAccess.Write);
                     else
                         fs = new FileStream(m_excelfile, FileMode.OpenOrCreate, FileAccess.Write);
 
