@@ -18,17 +18,14 @@ namespace BRIROVO.Tests
             return item;
         }
 
-        // A red picture under sys\syspicture, where templates name their pictures relatively.
-        static string RedPicture(string name)
+        static string RedPicture(string path)
         {
-            string dir = Path.Combine(Application.StartupPath, "sys", "syspicture");
-            Directory.CreateDirectory(dir);
             using (Bitmap b = new Bitmap(8, 8))
             {
                 using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red);
-                b.Save(Path.Combine(dir, name), ImageFormat.Png);
+                b.Save(path, ImageFormat.Png);
             }
-            return name;
+            return path;
         }
 
         // One item of every kind, laid out as the editor leaves them.
@@ -44,7 +41,7 @@ namespace BRIROVO.Tests
             zf.Zhuzi.bkColor = Color.CornflowerBlue;
             items.Add(zf);
             PictureTmp pic = Put(new PictureTmp(p), "图片", 10, 60, 100, 100);
-            pic.SetValue(RedPicture("t4pic.png"));
+            pic.SetValue(RedPicture(Path.Combine(Path.GetTempPath(), "t4pic.png")));
             items.Add(pic);
             PingweiTmp pw = Put(new PingweiTmp(p), "评委1", 10, 320, 200, 200);
             pw.AddChiled(Put(new TempeltItemtxt(p), "评委名称", 20, 330, 180, 40));
@@ -174,17 +171,30 @@ namespace BRIROVO.Tests
             Assert.Equal(new SizeF(800, 600), p.MeasureString(new TempeltItemtxt(p)));
         }
 
+        // A background named relative to sys\syspicture (as .tpl files store it) is drawn.
         [Fact]
         public void BackgroundNamedUnderSyspictureDraws()
         {
+            string sys = Path.Combine(Application.StartupPath, "sys");
+            bool made = !Directory.Exists(sys);
+            Directory.CreateDirectory(Path.Combine(sys, "syspicture"));
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "<panel cx=\"100\" cy=\"100\" TempletBackGroundColor=\"-16777216\">" +
                 "<tpl type=\"tmpTxt\" nameid=\"a\" visible=\"True\" left=\"0\" top=\"0\" width=\"20\" height=\"20\" " +
-                "bfullbkColor=\"True\" bkColor=\"-1\" bkImageFile=\"" + RedPicture("t4bk.png") + "\" strtxt=\"\" fontname=\"宋体\" fontSize=\"9\"/></panel>");
-            TempeltPanel p = new TempeltPanel();
-            Assert.True(p.LoasAs(file));
-            Assert.Equal(Color.Red.ToArgb(), p.GetMemPaintbmp(true).GetPixel(10, 10).ToArgb());
-            File.Delete(file);
+                "bfullbkColor=\"True\" bkColor=\"-1\" bkImageFile=\"t4bk.png\" strtxt=\"\" fontname=\"宋体\" fontSize=\"9\"/></panel>");
+            try
+            {
+                RedPicture(Path.Combine(sys, "syspicture", "t4bk.png"));
+                TempeltPanel p = new TempeltPanel();
+                Assert.True(p.LoasAs(file));
+                Assert.Equal(Color.Red.ToArgb(), p.GetMemPaintbmp(true).GetPixel(10, 10).ToArgb());
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(Path.Combine(sys, "syspicture", "t4bk.png"));
+                if (made) Directory.Delete(sys, true);
+            }
         }
     }
 }
