@@ -740,10 +740,12 @@ namespace RallaVel
         /// Copied from the received header. SendPobj does not send it.
         /// </summary>
         public int idx;
+        public enum PTYPE { OBJ_TYPE_QWYF200 = prodef.PWHEAD }//QW200 评分与CPW同头
     }
 
     public class CPWCMD_SORCE_OBJ : CPOBJ
     {
+        public enum yfmcmd { YFM_CMD_ITEMSCORE = prodef.PWCMD_SORCE }
         public int tid;
         public float fsorce;
     }
@@ -827,6 +829,7 @@ namespace RallaVel
 
     public class CPWCMD_SORCEMA_OBJ : CPOBJ
     {
+        public enum yfmcmd { YFM_CMD_SCORE = prodef.PWCMD_SORCEMA6 }
         public int tid;
         public int sorcecount;
         /// <summary>

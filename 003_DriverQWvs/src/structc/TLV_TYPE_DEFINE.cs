@@ -27,6 +27,8 @@ namespace DriverQWvs.structc
             TLV_TYPE_KSXUANJU=0x30,//考试选择 单选
             TLV_TYPE_KSXUANZE=0x31,//考试选择 多选
             TLV_TYPE_KSPF = 0x32,//考试评分
+            TLV_TYPE_VALUE = TLV_TYPE_PFRESULT,//评分结果 (驱动中的名字)
+            TLV_TYPE_KSPF_VALUE = TLV_TYPE_KSPF,//考试评分结果 (驱动中的名字)
 
            
         };

@@ -16,6 +16,7 @@ namespace DriverQWvs.structc
         public byte HidePassword;//是否隐藏遥控器密码 0不隐藏 1隐藏
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public byte[] reserve;//保留
+        public enum SCREEN_SHOWTYPE_DEFINE { SCREEN_SHOWTYPE_NOFEN = 0 }//熄屏显示类型
     }
 
     //会话类型

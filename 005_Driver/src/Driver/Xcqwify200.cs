@@ -7,6 +7,7 @@ using DriverQWvs;
 using System.IO;
 using RallaVel;
 using rfWBF;
+using structc = DriverQWvs.structc;
 
 namespace Driver
 {
@@ -575,6 +576,19 @@ namespace Driver
                         }
                         return true;
                     }
+                case (uint)(DriverQWvsFrmMsgId.QWServerMsg_SetNetgateHardwareinfo):
+                case (uint)(DriverQWvsFrmMsgId.QWServerMsg_GetNetgateHardwareinfo):
+                    {//网关硬件信息回复
+                        DriverQWvsFrm.QWServerMessage m = DriverQWvsFrm.QWServerMessage.From(msg.LParam);
+                        m_QDriverNetgateHardwareInfo((int)msg.WParam, m.senderobjhasid, msg.Msg == DriverQWvsFrmMsgId.QWServerMsg_SetNetgateHardwareinfo, m.StatusCode, (structc.NetgateHardwareInfo)m.info);
+                        return true;
+                    }
+                case (uint)(DriverQWvsFrmMsgId.QWServerMsg_SetDevHardwareinfo):
+                    {//终端硬件信息回复
+                        DriverQWvsFrm.QWServerMessage m = DriverQWvsFrm.QWServerMessage.From(msg.LParam);
+                        m_QDriverSetTermalHardwareInfo((int)msg.WParam, m.senderobjhasid, m.StatusCode, (structc.DevHardwareInfo)m.info);
+                        return true;
+                    }
                 default:
                     return false;
             }
@@ -726,7 +740,7 @@ namespace Driver
 
                 bool inputfuhao = false;//是否预置+/-
                 structc.SessionParamFeaturesBitEx pFeatures = new structc.SessionParamFeaturesBitEx();
-                pFeatures.ScreenShowType = (uint)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
+                pFeatures.ScreenShowType = (byte)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
                 pFeatures.TjAfterModify = 1; //允许修改后再次计数统计 
                 pFeatures.TjType = 0;//单纯统计模式
                 pFeatures.HidePassword = 0;//密码是否可见
@@ -776,7 +790,7 @@ namespace Driver
                 // to size each forwarded result.
                 ushort ItemTotal = System.Convert.ToUInt16(m_pfmxcount);
                 structc.SessionParamFeaturesBitEx pFeatures = new structc.SessionParamFeaturesBitEx();
-                pFeatures.ScreenShowType = (uint)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
+                pFeatures.ScreenShowType = (byte)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
                 pFeatures.TjAfterModify = 1; //允许修改后再次计数统计 
                 pFeatures.TjType = 0;//单纯统计模式
                 pFeatures.HidePassword = 0;//密码是否可见
@@ -855,7 +869,7 @@ namespace Driver
             // The flag is cleared first, so incoming scores are ignored from this point on.
             m_bStartXCQWIYF200_Qiangda = false;
             structc.SessionParamFeaturesBitEx pFeatures = new structc.SessionParamFeaturesBitEx();
-            pFeatures.ScreenShowType = (uint)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
+            pFeatures.ScreenShowType = (byte)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
             pFeatures.TjAfterModify = 1; //允许修改后再次计数统计 
             pFeatures.TjType = 0;//单纯统计模式
             pFeatures.HidePassword = 0;//密码是否可见
