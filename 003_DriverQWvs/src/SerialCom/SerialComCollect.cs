@@ -48,9 +48,8 @@ namespace DriverQWvs.SerialCom
                 // count.
                 GetComPortInfo(handle, i, ref comport);
                 SerialComItem item = new SerialComItem();
-                // The whole 256-char buffer is copied, so the string keeps any NUL padding after
-                // the name.
-                item.comname=new string(comport.comname);
+                // The name ends at the first NUL of the 256-char buffer.
+                item.comname=new string(comport.comname).Split('\0')[0];
                 item.port = comport.port;
                 this.Add(item);
             }

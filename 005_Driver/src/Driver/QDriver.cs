@@ -344,7 +344,7 @@ namespace Driver
             }
             else if (m_devType == Devtype.XCT61)
             {
-                m_QT = QT;
+                m_QT = QT >= 0 ? QT : rf21x.RF21X_QT_Number;
                 int quType = rf21x.RF21X_QT_Number;
                 if (QT >= 0)
                 {
@@ -360,7 +360,7 @@ namespace Driver
                 byte lastParam = 0;
                 byte sixthParam = 1;
                 byte comNo = m_ComNo;
-                m_QT = QT;
+                m_QT = QT >= 0 ? QT : 8;
                 byte quType = 8;
                 if (QT >= 0)
                 {

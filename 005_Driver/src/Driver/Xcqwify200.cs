@@ -237,6 +237,7 @@ namespace Driver
                 }
                 item.Value.sorcecount = 0;
             }
+            m_RevItemList.Clear();
             // The result of the session send is not checked here, so Start reports true once a
             // gateway is connected.
             StartXCQWIYF200();
@@ -355,7 +356,7 @@ namespace Driver
             {
                 // A gateway still waiting in the timeout list is only reopened when the user
                 // answers Yes. Otherwise the call returns with no event.
-                if (System.Windows.Forms.MessageBox.Show("{0}号设备端口{0}已经打开，正等待网关设置控制信息...\r\n是否将其关闭重新打开!",
+                if (System.Windows.Forms.MessageBox.Show(string.Format("{0}号设备端口{1}已经打开，正等待网关设置控制信息...\r\n是否将其关闭重新打开!", devkey, srvportOrComPort),
                         "警告", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                 {
                     return;
@@ -614,11 +615,12 @@ namespace Driver
                     sorce = pvalue->score;
                 }
                 CPWCMD_SORCEMA_OBJ result;
+                bool bnewitem = m_RevItemList.Add(tid * 16);//本次开始后首次收到
                 if (m_DataRevList.TryGetValue(tid, out result))
                 {
-                    // A repeated single score is not forwarded. The first score from an unseen
-                    // keypad always is.
-                    if (result.fsorce[0] == sorce) return;//没变化评分不变
+                    // A repeated single score is not forwarded. The first score of a keypad after
+                    // Start always is.
+                    if (!bnewitem && result.fsorce[0] == sorce) return;//没变化评分不变
                     result.fsorce[0] = sorce;
                 }
                 else
@@ -654,6 +656,7 @@ namespace Driver
                     pos = pvalue->ItemPos - 1;
                 }
                 if ((pos < 0) || (pos >= 6)) return;
+                bool bnewitem = m_RevItemList.Add(tid * 16 + pos);//本次开始后此项首次收到
                 CPWCMD_SORCEMA_OBJ result;
                 if (m_DataRevList.TryGetValue(tid, out result))
                 {
@@ -666,7 +669,7 @@ namespace Driver
                     }
                     else
                     {//需要回绕判断
-                        if (result.fsorce[pos] == sorce) return;//没变化评分不变
+                        if (!bnewitem && result.fsorce[pos] == sorce) return;//没变化评分不变
                         result.sorcecount = m_pfmxcount;
                         result.fsorce[pos] = sorce;
                     }
@@ -906,6 +909,10 @@ namespace Driver
         /// Last scores per keypad sn, used to suppress repeated values.
         /// </summary>
         Dictionary<int, CPWCMD_SORCEMA_OBJ> m_DataRevList = new Dictionary<int, CPWCMD_SORCEMA_OBJ>();
+        /// <summary>
+        /// Items (sn * 16 + item slot) received since Start; only these are compared with the cache.
+        /// </summary>
+        HashSet<int> m_RevItemList = new HashSet<int>();
         #endregion
     }
 }
