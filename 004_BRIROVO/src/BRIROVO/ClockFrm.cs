@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 
 using Templet;
 using Tools;
+using RECT = Tools.WinApis.RECT;
 
 
 using BRIROVO.NetData;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using RECT = Tools.WinApis.RECT;
 using System.Threading;
 using System.Data;
 using System.Windows.Forms;

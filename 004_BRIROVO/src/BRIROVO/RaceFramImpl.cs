@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
+using RacePingweiVotingResult = BRIROVO.VoteZhuValueObj;
 using System.IO;
 using Templet;
 using BRIROVO.moban.Pwpfdy;
@@ -1614,7 +1615,7 @@ namespace BRIROVO
         /// <param name="clr"></param>
         public void SetShowMinScoreColor(Color clr)
         {
-            if (raceFram0.m_maxScore != null)
+            if (raceFram0.m_minScore != null)
             {
                 raceFram0.SetShowMinScoreColor(clr);
                 if (raceFram1 != null)
@@ -1628,7 +1629,7 @@ namespace BRIROVO
         /// </summary>
         public void ResetShowMinScoreColor()
         {
-            if (raceFram0.m_maxScore != null)
+            if (raceFram0.m_minScore != null)
             {
                 raceFram0.ResetShowMinScoreColor();
                 if (raceFram1 != null)
