@@ -433,7 +433,7 @@ namespace BRIROVO
 
                     }
                 }
-                else if (items[i].nameid.IndexOf("名次") == 0)
+                else if (items[i].nameid.IndexOf("名次") == 0 && items[i].nameid != "名次All")
                 {
 
                     try
@@ -1021,6 +1021,8 @@ namespace BRIROVO
             }
             if (m_currentHjfenZhuzi != null)
             {
+                // 环节分0(柱状图) is the bar of the round now selected.
+                m_currentHjfenZhuzi.hjidx = impl.Huanjie != null ? impl.Huanjie.Idx + 1 : 0;
                 if (m_currentHjfenZhuzi.hjidx >= 1 && m_currentHjfenZhuzi.hjidx <= hjlist.Count)
                 {
                     Huanjie hj = hjlist[m_currentHjfenZhuzi.hjidx - 1];
