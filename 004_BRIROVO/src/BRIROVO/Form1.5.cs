@@ -72,7 +72,7 @@ namespace BRIROVO
 			dxMxFenFromImpl.ResetInitTemplete();
 
 			Init_NVoteManger();
-			Init_Zhuzi(raceFramImpl);
+			Init_Zhuzi(dxMxFenFromImpl);
 
 
 			dxMxFenFromImpl.UpdateValues_score();
@@ -86,7 +86,7 @@ namespace BRIROVO
 
 			//初始化显示模式
 			InitTempletShowMode(dxMxFenFromImpl);
-			InitTempletShowMode_zhuzi(raceFramImpl);
+			InitTempletShowMode_zhuzi(dxMxFenFromImpl);
 
 			// Casting both sides to object forces a reference comparison. Whatever is stored here
 			// becomes the target of the max, min, final score and show/hide buttons through
@@ -150,7 +150,7 @@ namespace BRIROVO
 			dxHJFenFromImpl.ResetInitTemplete();
 
 			Init_NVoteManger();
-			Init_Zhuzi(raceFramImpl);
+			Init_Zhuzi(dxHJFenFromImpl);
 
 			dxHJFenFromImpl.UpdateValues_score();
 			dxHJFenFromImpl.UpdateValues_HjzuiHouDefeng();
@@ -166,7 +166,7 @@ namespace BRIROVO
 
 			//初始化显示模式
 			InitTempletShowMode(dxHJFenFromImpl);
-			InitTempletShowMode_zhuzi(raceFramImpl);
+			InitTempletShowMode_zhuzi(dxHJFenFromImpl);
 			if ((object)(m_currentShowPfImpl) != (object)(dxHJFenFromImpl))
 			{
 				m_currentShowPfImpl = dxHJFenFromImpl;
