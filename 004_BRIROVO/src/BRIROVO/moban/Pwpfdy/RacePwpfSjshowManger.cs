@@ -26,6 +26,8 @@ namespace BRIROVO.moban.Pwpfdy
         /// </summary>
         private Dictionary<int, PwpfDyItem> m_pwpfDyList = new Dictionary<int, PwpfDyItem>();
         private ZuiHouDefenValuesObjDy m_zuiHouDefenDy;
+        private string m_zuiHouDefen;
+        private ZuiHouDefenValuesObj m_zhobj, m_zhobj2;
 
         /// <summary>
         /// 明细分随机动态显示是否启用
@@ -100,10 +102,7 @@ namespace BRIROVO.moban.Pwpfdy
             ZhoufcRandomDyShowEnable = false;
             if (m_zuiHouDefenDy != null)
             {
-                while (m_zuiHouDefenDy.GoupZuihouDefen())
-                {
-                }
-                m_zuiHouDefenDy = null;
+                EndZuiHouDefGuidongShow();
             }
             m_pwpfDyList.Clear();
         }
@@ -123,22 +122,31 @@ namespace BRIROVO.moban.Pwpfdy
             {
                 return;
             }
-            m_zuiHouDefenDy = null;
+            m_zuiHouDefen = zf;
+            m_zhobj = tmpobj;
+            m_zhobj2 = tmpobj2;
             foreach (char c in zf)
             {
                 if (!char.IsDigit(c) && c != '.')
                 {
-                    tmpobj.SetValues(zf);
-                    if (tmpobj2 != null)
-                    {
-                        tmpobj2.SetValues(zf);
-                    }
+                    EndZuiHouDefGuidongShow();
                     return;
                 }
             }
-            if (zf.Length > 0)
+            m_zuiHouDefenDy = new ZuiHouDefenValuesObjDy(zf, tmpobj, tmpobj2);
+        }
+
+        /// <summary>
+        /// Shows the final score as given: the count-up stops at the last digit that differs from
+        /// 0, so "12.50" would stay "12.5".
+        /// </summary>
+        private void EndZuiHouDefGuidongShow()
+        {
+            m_zuiHouDefenDy = null;
+            m_zhobj.SetValues(m_zuiHouDefen);
+            if (m_zhobj2 != null)
             {
-                m_zuiHouDefenDy = new ZuiHouDefenValuesObjDy(zf, tmpobj, tmpobj2);
+                m_zhobj2.SetValues(m_zuiHouDefen);
             }
         }
 
@@ -157,14 +165,11 @@ namespace BRIROVO.moban.Pwpfdy
             }
             if (m_zuiHouDefenDy != null)
             {
-                if (m_zuiHouDefenDy.GoupZuihouDefen())
+                if (!m_zuiHouDefenDy.GoupZuihouDefen())
                 {
-                    count++;
+                    EndZuiHouDefGuidongShow();
                 }
-                else
-                {
-                    m_zuiHouDefenDy = null;
-                }
+                count++;
             }
             if (count > 0)
             {
