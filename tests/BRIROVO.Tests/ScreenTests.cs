@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Templet;
+using Xunit;
+
+namespace BRIROVO.Tests
+{
+    // The screens as the main window drives them: Form1 started as Program.Main does, holding one
+    // contestant, one round of one item and three judges with marks 8, 9, 7.
+    [Collection("MainWindow")]
+    public class ScreenTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        static Form1 main;
+        static SynchronizationContext ui;
+
+        // All tests run on one UI thread with a message loop.
+        static void OnUi(Action body)
+        {
+            if (ui == null)
+            {
+                var ready = new ManualResetEvent(false);
+                var t = new Thread(() => { ui = new WindowsFormsSynchronizationContext(); SynchronizationContext.SetSynchronizationContext(ui); ready.Set(); Application.Run(); });
+                t.IsBackground = true;
+                t.Start();
+                ready.WaitOne();
+            }
+            Exception err = null;
+            ui.Send(_ => { try { Start(); body(); } catch (Exception e) { err = e; } }, null);
+            if (err != null) ExceptionDispatchInfo.Capture(err is TargetInvocationException ? err.InnerException : err).Throw();
+        }
+
+        static object Get(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
+        static void Set(object o, string name, object v) { o.GetType().GetField(name, Any).SetValue(o, v); }
+        static void Click(string handler) { typeof(Form1).GetMethod(handler, Any).Invoke(main, new object[] { main, EventArgs.Empty }); }
+        static string Text(RaceFramImpl impl, string item, string child)
+        {
+            return ((RaceFram)Get(impl, "raceFram0")).tempeltPanel.FindTempeltItem(item).FindChiled(child).GetValue();
+        }
+
+        static void Start()
+        {
+            if (main != null) return;
+            // Without a sound card Mono's SoundPlayer waits for ever; a null ALSA device plays at once.
+            string alsa = Path.Combine(Path.GetTempPath(), "alsa-null.conf");
+            File.WriteAllText(alsa, "pcm.!default { type null }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
+            typeof(Form1).Assembly.GetType("BRIROVO.Program").GetMethod("ProgramInitLoad", Any).Invoke(null, null);
+            main = new Form1();
+            main.Show();
+            Application.DoEvents();
+            var pws = new List<Pingwei>();
+            for (int i = 0; i < 3; i++) pws.Add(new Pingwei { aid = i + 1, id = i + 1, tid = i + 1, Idx = i, mingcheng = "评委" + (i + 1) });
+            Huanjie hj = new Huanjie(0) { aid = 1, id = 1, mingcheng = "初赛", weight = 1 };
+            hj.MxList = new List<Huanjiemx> { new Huanjiemx { aid = 1, id = 1, mingcheng = "表现", score = 10, weight = 1 } };
+            Set(main, "pingweiList", pws);
+            Set(main, "huanjieList", new List<Huanjie> { hj });
+            DataTable dt = new DataTable();
+            foreach (string c in "aid id mingcheng abstracts".Split()) dt.Columns.Add(c);
+            dt.Rows.Add("1", "1", "张三", "");
+            AllDuixaingDefen all = new AllDuixaingDefen(main, 1);
+            all.LoadFromDB(dt);
+            Set(main, "allDuixaingDefen", all);
+            HPScore hp = all.FindBydxaid(1).FindHPScoreByIdx(0);
+            float[] marks = { 8, 9, 7 };
+            for (int i = 0; i < 3; i++) hp.AddScore(0, i, marks[i]);
+            Set(main, "cbxDuixiang_duixiang", new Duixiang { aid = 1, id = 1, mingcheng = "张三" });
+            Set(main, "cbxHuanjie_huanjie", hj);
+        }
+
+        [Fact]
+        public void JudgeScreenShowsContestantMarksBarFinalScoreAndRank()
+        {
+            OnUi(() =>
+            {
+                Click("btnPingWeiPingfen_Click");
+                main.SetUpdateRaceScore = true;
+                Click("timer1_Tick");
+                RaceFramImpl race = (RaceFramImpl)Get(main, "raceFramImpl");
+                RaceFram fram = (RaceFram)Get(race, "raceFram0");
+                DuixiangAlldefen df = main.AllDuixaingDefen.FindBydxaid(1);
+                Assert.True(race.IsShow());
+                Assert.Equal("张三", Text(race, "对象", "对象名称"));
+                Assert.Equal(9, double.Parse(Text(race, "评委2评分", "明细分1")));
+                Assert.Equal(df.DuixiangZongfen, double.Parse(fram.zuiHouDefenValuesObj.TempeltItem.GetValue()), 2);
+                // 名次All is the final rank; 环节分0(柱状图) is the bar of the selected round.
+                Assert.Equal("1", fram.ZuifenMingci.TempeltItem.GetValue());
+                Assert.True(fram.m_currentHjfenZhuzi.m_DataVisavle);
+                Assert.Equal(df.FindHPScoreByIdx(0).HuanjieScore, fram.m_currentHjfenZhuzi.GetZhuziValue(), 2);
+            });
+        }
+
+        [Fact]
+        public void HiddenAndRollingModesMaskMarksUntilNormalScreen()
+        {
+            OnUi(() =>
+            {
+                Click("btnPfStatus_Click");
+                RaceFramImpl race = (RaceFramImpl)Get(main, "raceFramImpl");
+                Assert.Contains("★", Text(race, "评委1评分", "明细分1"));
+                Click("btnPingWeiPingfenDy_Click");
+                Assert.True(race.IsPfpfSujiDyShow);
+                Click("btnPingWeiPingfen_Click");
+                Assert.False(race.IsPfpfSujiDyShow);
+                Assert.Equal(8, double.Parse(Text(race, "评委1评分", "明细分1")));
+            });
+        }
+
+        [Fact]
+        public void MaxScorePopsUpAndMinColourNeedsOnlyAMinElement()
+        {
+            OnUi(() =>
+            {
+                Click("btnPingWeiPingfen_Click");
+                Click("btnMaxScore_Click");
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "ScoreFrm" && f.Visible);
+                Click("btnCloseScoreWnd_Click");
+                // A template with 最低分 and no 最高分 still takes the min colour.
+                string tpl = Path.Combine(Path.GetTempPath(), "min-only.tpl");
+                File.WriteAllText(tpl, "<panel cx=\"400\" cy=\"300\"><tpl nameid=\"最低分\" type=\"tmpTxt\" visible=\"True\" fontSize=\"20\" /></panel>");
+                RaceFramImpl impl = new RaceFramImpl(main, true);
+                Assert.True(impl.LoadTplfile(tpl));
+                impl.SetShowMinScoreColor(Color.Lime);
+                Assert.Equal(Color.Lime.ToArgb(), ((RaceFram)Get(impl, "raceFram0")).m_minScore.TempeltItem.fColor.ToArgb());
+                impl.Close();
+            });
+        }
+
+        [Fact]
+        public void DetailAndRoundScreensFillTheirOwnBars()
+        {
+            OnUi(() =>
+            {
+                Click("button5_Click_1");
+                RaceFramImpl mx = (RaceFramImpl)Get(main, "dxMxFenFromImpl");
+                Assert.True(mx.IsShow());
+                Assert.Equal(7, double.Parse(Text(mx, "评委3评分", "明细分1")));
+                Click("button17_Click");
+                RaceFramImpl hj = (RaceFramImpl)Get(main, "dxHJFenFromImpl");
+                HjZhuziValueObj bar = ((RaceFram)Get(hj, "raceFram0")).m_HjfenZhuziList.First(b => b.hjidx == 1);
+                Assert.True(bar.m_DataVisavle);
+                Assert.Equal(main.AllDuixaingDefen.FindBydxaid(1).FindHPScoreByIdx(0).HuanjieScore, bar.GetZhuziValue(), 2);
+            });
+        }
+
+        [Fact]
+        public void RankingBoardListsContestantAndTakesPageKeys()
+        {
+            OnUi(() =>
+            {
+                Click("button3_Click");
+                PHBFrmImpl phb = (PHBFrmImpl)Get(main, "phbFrmImpl");
+                PHBFrm frm = (PHBFrm)Get(phb, "phbFram0");
+                Assert.True(phb.IsShow());
+                PHBTmp table = (PHBTmp)frm.tempeltPanel.FindTempeltItem("排行榜");
+                Assert.Equal("张三", table.Rows[0].FindChiled("对象名称").GetValue());
+                Assert.True(frm.m_ZhPhbList[0].TempeltItem.Visible);
+                Assert.False(frm.m_ZhPhbList[1].TempeltItem.Visible);
+                Message key = Message.Create(frm.Handle, 0x100, (IntPtr)Keys.PageDown, IntPtr.Zero);
+                Assert.True(frm.PreFilterMessage(ref key));
+                phb.Show(false);
+            });
+        }
+
+        [Fact]
+        public void ProjectionScreenShowsItsTemplate()
+        {
+            OnUi(() =>
+            {
+                Click("btnShowTouyingOrClose_Click");
+                TouYingFrmImpl ty = (TouYingFrmImpl)Get(main, "touyingFramImpl");
+                Assert.True(ty.IsShow());
+                Assert.EndsWith("启动投影.tpl", ty.CurrTempFile);
+                ty.Show(false);
+            });
+        }
+
+        [Fact]
+        public void CountdownCountsDownWithWarningColour()
+        {
+            OnUi(() =>
+            {
+                Set(main, "forward", -1);
+                ((TextBox)Get(main, "textBox1")).Text = "6";
+                Click("btnStartOrStopJishi_Click");
+                DaoJishiFrm frm = (DaoJishiFrm)Get(Get(main, "daojishiFrmImpl"), "daojishiFrm0");
+                Assert.True(frm.Visible);
+                Assert.Equal("00:05", frm.TimeText);
+                Assert.NotEqual(Get(main, "JsNomalColr"), Get(frm, "timeColor"));
+                for (int i = 0; i < 5; i++) Click("timer2_Tick");
+                Assert.Equal("00:00", frm.TimeText);
+                Assert.Equal("计时开始", ((Button)Get(main, "btnStartOrStopJishi")).Text);
+            });
+        }
+
+        [Fact]
+        public void WallClockOpensAndCloses()
+        {
+            OnUi(() =>
+            {
+                Click("button44_Click");
+                ClockFrmImpl clock = (ClockFrmImpl)Get(main, "computerClock");
+                Assert.True(clock.IsShow());
+                Click("button44_Click");
+                Assert.False(clock.IsShow());
+            });
+        }
+    }
+}
