@@ -352,7 +352,7 @@ namespace BRIROVO
                                     int mxid = IndexOfHuanjieMx(hj, dt.Rows[ir][3].ToString());
                                     if (mxid >= 0)
                                     {
-                                        float.TryParse(dt.Rows[ir][ic].ToString(), out f.fsorce[ir]);
+                                        float.TryParse(dt.Rows[ir][ic].ToString(), out f.fsorce[mxid]);
                                         f.sorcecount++;
                                     }
                                 }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BRIROVO.Tools;
 
 namespace BRIROVO
 {
@@ -194,7 +193,7 @@ namespace BRIROVO
             }
 
             int hjmxaid = (int)(dbGridmx.SelectedRows[0].Cells[0].Value);
-            int hjmxid = (int)(dbGridmx.SelectedRows[0].Cells[1].Value);
+            int hjmxid = (int)(dbGridmx.SelectedRows[0].Cells[2].Value);
             int hjid = selHuanje.id;
             if (MessageBox.Show("警告：删除环节明细将删除与环节明细相关的所有数据！\r\n确定要删除该环节明细吗？", "警告", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
             {
