@@ -121,7 +121,7 @@ namespace BRIROVO
                 DataTable dmx = (DataTable)dbGridmx.DataSource;
                 foreach (DataRow d in dmx.Rows)
                 {
-                    int hjmxid = (int)d[1];
+                    int hjmxid = (int)d[2];
                     //级联删除
                     HjmxMapPwclass.DeletePwclassids(selhjid, hjmxid);
                 }
