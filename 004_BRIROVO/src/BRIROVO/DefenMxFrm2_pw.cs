@@ -220,8 +220,8 @@ namespace BRIROVO
             try
             {
                 dfmx2.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                // Creates the COM object for this CLSID and casts it to Excel.Application.
-                xlapp = (Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                // Created directly (the class of CLSID 00024500-...-000000000046): Mono has no COM activation.
+                xlapp = new Excel.Application();
                 if (xlapp == null)
                 {
                     MessageBox.Show("导出失败！请先安装office2003级以上版本!");
