@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BRIROVO.Tools;
 
 namespace BRIROVO
 {
@@ -122,7 +121,7 @@ namespace BRIROVO
                 DataTable dmx = (DataTable)dbGridmx.DataSource;
                 foreach (DataRow d in dmx.Rows)
                 {
-                    int hjmxid = (int)d[1];
+                    int hjmxid = (int)d[2];
                     //级联删除
                     HjmxMapPwclass.DeletePwclassids(selhjid, hjmxid);
                 }
@@ -194,7 +193,7 @@ namespace BRIROVO
             }
 
             int hjmxaid = (int)(dbGridmx.SelectedRows[0].Cells[0].Value);
-            int hjmxid = (int)(dbGridmx.SelectedRows[0].Cells[1].Value);
+            int hjmxid = (int)(dbGridmx.SelectedRows[0].Cells[2].Value);
             int hjid = selHuanje.id;
             if (MessageBox.Show("警告：删除环节明细将删除与环节明细相关的所有数据！\r\n确定要删除该环节明细吗？", "警告", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
             {
