@@ -1,5 +1,4 @@
 using JSPr.Lijie;
-using JSPr.qiaodong;
 using Microsoft.Win32;
 using MidTerminal;
 using MyControls;

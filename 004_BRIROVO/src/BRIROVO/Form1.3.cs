@@ -13,12 +13,9 @@ using System.Media;
 using RallaVel;
 
 using PPTcomcs;
-using DdOperatorLog;
 using Templet;
 using BRIROVO.NetData;
-using HN;
 using NVotesys;
-using BriveVia;
 
 namespace BRIROVO
 {
@@ -193,7 +190,7 @@ namespace BRIROVO
             InitializeComponent();
             InitializeComponent_Pwpf_control();
             InitializeComponent_AppSrv();
-            this.From1Icon = this.Icon;
+            Form1.From1Icon = this.Icon;
 
             // Sync is captured after InitializeComponent. By then, creating controls has installed
             // the Windows Forms synchronization context on this thread.

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Tools.Duixiang;
 using Driver;
 using OperatorLog;
-using BRIROVO.Assist;
 namespace BRIROVO
 {
     public partial class Form1 : Form
