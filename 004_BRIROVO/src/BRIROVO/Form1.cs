@@ -10,26 +10,19 @@ using Microsoft.Win32;
 
 using PPTcomcs;
 using BRIROVO.NetData;
-using BRIROVO.ProbufDataBuf;
 using BRIROVO.sysSetup;
 using BRIROVO.Midsrv;
 using NVotesys;
 using Driver;
 using Templet;
-using Templet.MouldT;
 using MyControls;
-using BRIROVO.MsgsControl;
 using System.Threading;
 using System.Collections.Concurrent;
-using System.Reflection.Emit;
 
 using RallaVel;
 using DriverQWvs;
 using DriverQWvs.structc;
-using PublicFrm;
-using BRIROVO.JSPrForm;
 using JSPr;
-using WindowsFormsApplication1;
 using Tools;
 using NetDataApp;
 using static BRIROVO.sysSetup.APPSrvconfig;
@@ -84,6 +77,7 @@ namespace BRIROVO
         private Rectangle clientRect;
         public static Icon From1Icon;
         public static Form1 MainForm;
+        private IntPtr Form1Handle;
         private List<Pingwei> pingweiList;
         private Huanjie cbxHuanjie_huanjie;
         private Huanjiemx cbxHjmx_hjmx;
