@@ -226,7 +226,7 @@ namespace BRIROVO
         /// <summary>
         /// The caption doubles as the connection state: "连接设备" means closed and "断开设备" means open,
         /// so the compared strings must stay exactly as the designer sets them. On a successful
-        /// connect the caption is left unchanged here.
+        /// connect the caption becomes "断开设备".
         /// </summary>
         private void button16_Click(bool bShowDlg)
         {
@@ -241,6 +241,8 @@ namespace BRIROVO
                     }
                     return;
                 }
+                btnConnect.Text = "断开设备";
+                btnConnect.ForeColor = Color.Green;
             }
             else if (btnConnect.Text == "断开设备")
             {
