@@ -195,11 +195,11 @@ namespace BRIROVO
         public NVotesys.DxCategory GetComPortMaddDoType()
         {
             int com = iniFiles.ReadInteger("XCT60", "madddotype", (int)NVotesys.DxCategory.dfeng);
-            // Only dfeng, chong and dyzidan are accepted. Any other stored number falls back to
-            // dfeng.
+            // Only dfeng and the two voting categories Form1 routes (biaojue, yian) are accepted.
+            // Any other stored number falls back to dfeng.
             if (com == (int)NVotesys.DxCategory.dfeng
-                || com == (int)NVotesys.DxCategory.chong
-                || com == (int)NVotesys.DxCategory.dyzidan)
+                || com == (int)NVotesys.DxCategory.biaojue
+                || com == (int)NVotesys.DxCategory.yian)
             {
                 return (NVotesys.DxCategory)com;
             }
