@@ -454,7 +454,10 @@ namespace BRIROVO
             this.button13.Enabled = false;
 
             //关闭计时器显示窗口
-            daojishiFrmImpl.Show(false);
+            if (jstype == 0)
+                daojishiFrmImpl.Show(false);
+            else
+                daojishiClockFrmImpl.Show(false);
 
         }
 
@@ -1213,6 +1216,7 @@ namespace BRIROVO
             // The update flag is raised before the detail scores are cleared.
             SetUpdateRaceScore = true;
             this.DfTablemx.ClearScore2();
+            allDuixaingDefen.Items.ForEach(da => da.Zero());
 
         }
         #endregion
