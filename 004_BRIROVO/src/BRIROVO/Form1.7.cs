@@ -126,8 +126,8 @@ namespace BRIROVO
             idxs = new int[realcount];
             values = new double[realcount];
             int sc = 0;
-            // Only values greater than 0 are taken. If fewer than realcount qualify, the remaining
-            // slots keep their default 0.
+            // Only values greater than 0 are taken. If fewer than realcount qualify, the arrays are
+            // cut to the values taken.
             if (removezero)
             {
                 for (int i = m_list.Count - 1; i >= 0; i--)
@@ -143,6 +143,8 @@ namespace BRIROVO
                         break;
                     }
                 }
+                Array.Resize(ref idxs, sc);
+                Array.Resize(ref values, sc);
             }
             else
             {
@@ -188,6 +190,8 @@ namespace BRIROVO
                         break;
                     }
                 }
+                Array.Resize(ref idxs, count);
+                Array.Resize(ref values, count);
             }
             else
             {
