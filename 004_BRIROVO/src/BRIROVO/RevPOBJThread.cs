@@ -72,7 +72,11 @@ namespace BRIROVO
             }
         }
         public static void WaitStop()
-        { }
+        {
+            // Returns once the worker has ended (at once when it was never started or is gone).
+            if (cpobjthread != null)
+                cpobjthread.Join();
+        }
 
         public static void AddItem(RevPOBJThreadItem item)
         {
