@@ -1,0 +1,155 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Common;
+using RallaVel;
+using Xunit;
+
+namespace BRIROVO.Tests
+{
+    // The main window as Program.Main builds it (settings, then Form1), on a copy of the shipped
+    // database holding two contestants, one round with two items and three judges (keypads 11-13).
+    public class MainWindowTests
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static MainWindowTests()
+        {
+            Assert.True((bool)typeof(Form1).Assembly.GetType("BRIROVO.Program").GetMethod("ProgramInitLoad", Any).Invoke(null, null));
+            string db = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N") + ".db");
+            File.Copy(Sysconfig.Currentdbfull, db);
+            Sysconfig.Currentdbfull = db;
+            Assert.True(DbHelperEx.ExeNonQuerySql(db,
+                "delete from duixiang; delete from huanjie; delete from huanjiemx; delete from pingwei; delete from hjmxmappwclass; delete from duixiangDefenMx2;" +
+                "insert into duixiang (id,mingcheng) values (1,'甲'),(2,'乙');" +
+                "insert into huanjie (id,mingcheng,yjtype) values (1,'决赛',1);" +
+                "insert into huanjiemx (hjaid,id,mingcheng,removeMaxMinScoreCount,minscore,maxscore) select aid,1,'内容',1,0,10 from huanjie;" +
+                "insert into huanjiemx (hjaid,id,mingcheng,removeMaxMinScoreCount,minscore,maxscore) select aid,2,'表现',0,0,10 from huanjie;" +
+                "insert into pingwei (id,tid,mingcheng,pwclassid) values (1,11,'评委一',0),(2,12,'评委二',0),(3,13,'评委三',0);"));
+        }
+
+        // Each test runs its window on a thread of its own, as the program's UI thread.
+        static void OnUiThread(Action body)
+        {
+            Exception failure = null;
+            Thread t = new Thread(() => { try { body(); } catch (Exception e) { failure = e; } });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (failure != null)
+                throw new Exception("UI thread", failure);
+        }
+
+        static void Pump(Func<bool> until)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!until() && sw.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static T Get<T>(Form1 f, string name)
+        {
+            return (T)typeof(Form1).GetField(name, Any).GetValue(f);
+        }
+
+        static void Click(Form1 f, string button)
+        {
+            Get<Button>(f, button).PerformClick();
+        }
+
+        static bool HasClickHandler(Control c)
+        {
+            FieldInfo key = typeof(Control).GetField("EventClick", Any) ?? typeof(Control).GetField("ClickEvent", Any);
+            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", Any).GetValue(c);
+            return events[key.GetValue(null)] != null;
+        }
+
+        static Form1 Open()
+        {
+            Form1 f = new Form1();
+            f.Show();
+            Pump(() => !Get<Button>(f, "btnAppSrv").Enabled);   // Load, then the licence answer
+            return f;
+        }
+
+        [Fact]
+        public void StartBuildsTheWindowWithEveryControlWired()
+        {
+            OnUiThread(() =>
+            {
+                Form1 f = Open();
+                // The licence stand-in refuses: the window stays unregistered.
+                Assert.Equal("明远专家评分系统", f.Text);
+                Assert.False(Get<Button>(f, "btnAppSrv").Enabled);
+                Assert.Equal("APP服务器未启动", Get<MyControls.MyUserControl.ButtonMenu>(f, "btnAppSrv").ButnText);
+                foreach (FieldInfo fi in typeof(Form1).GetFields(Any))
+                {
+                    if (fi.FieldType == typeof(Button))
+                    {
+                        Button b = (Button)fi.GetValue(f);
+                        Assert.True(b != null && b.FindForm() == f && HasClickHandler(b), fi.Name);
+                    }
+                }
+                Assert.Equal("连接设备", Get<Button>(f, "btnConnect").Text);
+                Assert.Equal("计时开始", Get<Button>(f, "btnStartOrStopJishi").Text);
+                Assert.True(Get<System.Windows.Forms.Timer>(f, "mbUpdateTimer").Enabled);
+                Assert.Equal(2, Get<ComboBox>(f, "cbxDuixiang").Items.Count);
+                // The log button opens the log pane under the window.
+                int height = f.Height;
+                Click(f, "btnShowSysLog");
+                Assert.Equal(height + Get<OperatorLog.ShowLogCtrl>(f, "m_qdXLog").Height + 5, f.Height);
+                f.Close();
+            });
+        }
+
+        static void Feed(Form1 f, int tid, params float[] scores)
+        {
+            CPWCMD_SORCEMA_OBJ o = new CPWCMD_SORCEMA_OBJ();
+            o.ptype = CPOBJTYPE.OT_CMDWIFIMANGE;
+            o.pcmd = CLIUPOBJMANCMD.MT_CMD_SORCEMAXIANGQING;
+            o.tid = tid;
+            o.sorcecount = scores.Length;
+            scores.CopyTo(o.fsorce, 0);
+            typeof(Form1).GetMethod("AsynRevCOBJEventFunc", Any).Invoke(f, new object[] { o });
+        }
+
+        [Fact]
+        public void ScoringRoundStoresAndTotalsTheJudgesScores()
+        {
+            OnUiThread(() =>
+            {
+                Form1 f = Open();
+                Get<ComboBox>(f, "cbxDuixiang").SelectedIndex = 1;     // contestant 2
+                Assert.Equal(2, Get<ListBox>(f, "cbxHjmx_list").Items.Count);
+                Click(f, "btnBeginOrStopPingfen");
+                Feed(f, 11, 8, 7);
+                Feed(f, 12, 9, 6);
+                Feed(f, 13, 7, 50);   // 50 is outside the item's 0..10: refused
+                RichTextBox log = Get<OperatorLog.ShowLogCtrl>(f, "m_qdXLog").richTextBox1;
+                Pump(() => Regex.Matches(log.Text, "pingfen tid=").Count == 3);
+                Click(f, "button18");
+                Assert.Contains("pingfen tid=13", log.Text);
+
+                DuixiangAlldefen dx = f.AllDuixaingDefen.FindBydxid(2);
+                // Item 1 drops the highest and lowest (9, 7); item 2 sums 7 + 6 without the refused mark.
+                Assert.Equal(new double[] { 8, 13 }, dx.FindHPScoreByIdx(0).MxTotalScoreList);
+                Assert.Equal(21, dx.DuixiangZongfen);
+                Assert.Equal(0, f.AllDuixaingDefen.FindBydxid(1).DuixiangZongfen);
+                // Judge 3's row in duixiangDefenMx2 keeps 0 for the refused mark.
+                var row = DbHelperEx.GetDataTable(Sysconfig.Currentdbfull,
+                    "select d.mx0, d.mx1 from duixiangDefenMx2 d join pingwei p on p.aid=d.pwaid join duixiang x on x.aid=d.dxaid where x.id=2 and p.tid=13").Rows[0];
+                Assert.Equal(7f, Convert.ToSingle(row["mx0"]));
+                Assert.Equal(0f, Convert.ToSingle(row["mx1"]));
+                f.Close();
+            });
+        }
+    }
+}
