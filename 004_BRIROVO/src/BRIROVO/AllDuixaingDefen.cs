@@ -230,13 +230,14 @@ namespace BRIROVO
         }
 
         /// <summary>
-        /// 按当前顺序派名次
+        /// 按对象号排序, 名次按最后得分
         /// </summary>
         public void SortByDxid()
         {
             int count = 0;
-            // Nothing is sorted here. Ranks follow the current order and rise only when the total
-            // drops below the last one seen, so totals 80, 90, 70 in that order get 1, 1, 2.
+            // Ranks are dense ranks of the total, as in SortByZuihoufen (the award bands read them
+            // under either key); the list then goes into ascending id order.
+            items.Sort(DuixiangAlldefenCompare.CompareByZuihouZongfenDESC);
             double lastscore = 999999999;
             for (int i = 0; i < items.Count; i++)
             {
@@ -247,6 +248,7 @@ namespace BRIROVO
                 }
                 items[i].mingci = count;
             }
+            items.Sort((a, b) => a.Dxid.CompareTo(b.Dxid));
         }
 
 

@@ -176,6 +176,7 @@ namespace BRIROVO
                     wscore += cobj.fsorce[i]*hjmx.weight;
                     mx += "mx" + i.ToString() + "=" + cobj.fsorce[i].ToString() + ",";
                 }
+                wscore = wscore * huanjie.weight * pingwei.weight;
                 mx += "score=" + score.ToString() + ",";
                 mx += "wscore=" + wscore.ToString();
                 try
@@ -317,6 +318,7 @@ namespace BRIROVO
                     wscore += cobj.fsorce * hjmx.weight;
                     mx += "mx" + i.ToString() + "=" + cobj.fsorce.ToString() + ",";
                 }
+                wscore = wscore * huanjie.weight * pingwei.weight;
                 mx += "score=" + score.ToString() + ",";
                 mx += "wscore=" + wscore.ToString();
                 try

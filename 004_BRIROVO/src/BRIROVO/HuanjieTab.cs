@@ -53,7 +53,7 @@ namespace BRIROVO
         /// The cache is loaded once. breloaddb forces a fresh query, and the old table is disposed
         /// after the new one is fetched. Huanjie.Fill depends on this column order.
         /// </summary>
-        public static DataTable GetDBTable(bool breloaddb)
+        public static DataTable GetDBTable(bool breloaddb = false)
         {
             if ((datatable == null) || breloaddb)
             {

@@ -7,7 +7,8 @@ namespace BRIROVO
     public enum PHBSortKey
     {
         zf,
-        dxid
+        dxid,
+        SortbyZongFen = zf
     };
     public enum ScoreCountType
     {

@@ -13,7 +13,9 @@ namespace NVotesys
         dti = 1,//导生评分或选择    --教案----社团
         biaojue = 2,//表决/通过  ---评比  
         yian = 3,//议案 ---献金
-        dfeng = 4//得分 --登台
+        dfeng = 4,//得分 --登台
+        chong = 5,
+        dyzidan = 6
     } ;
 
     public enum DxCateSubType
