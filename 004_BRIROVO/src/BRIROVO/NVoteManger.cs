@@ -110,7 +110,7 @@ namespace BRIROVO
                     int n = 0;
                     foreach (string v in votes.Values)
                     {
-                        if (string.Equals(v, rightValue, StringComparison.OrdinalIgnoreCase))
+                        if (v == rightValue)
                             n++;
                     }
                     return n;

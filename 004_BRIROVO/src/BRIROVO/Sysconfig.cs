@@ -21,7 +21,7 @@ namespace BRIROVO
         public static void Load()
         {
             string dir = Application.StartupPath;
-            string dbfile = new Tools.IniFiles(dir + "\\sys\\Sys.inf").ReadString("DB", "file", "race\\BRIROVO.db");
+            string dbfile = new Templet.IniFiles(dir + "\\sys\\Sys.inf").ReadString("DB", "file", "race\\BRIROVO.db");
             Currentdbfull = Path.IsPathRooted(dbfile) ? dbfile : dir + "\\" + dbfile;
             DuixiangPicturDir = dir + "\\race\\duixiang\\picture";
             string schema = dir + "\\sys\\BRIROVO.sql";
