@@ -188,6 +188,20 @@ namespace BRIROVO.Tests
             }
         }
 
+        // The four judge-score display lists keep their buttons' captions in Sys.inf.
+        [Fact]
+        public void DisplayListsSavedAndLoaded()
+        {
+            Assert.Equal(new[] { "最高分", "最低分", "高分变色", "低分变色" }, Pwpfcfg.Load().pshow1);
+            ListBox[] lists = { new ListBox(), new ListBox(), new ListBox(), new ListBox() };
+            lists[1].Controls.Add(new Button { Text = "最后得分" });
+            lists[1].Controls.Add(new Button { Text = "环节分" });
+            Pwpfcfg.Save(lists[0], lists[1], lists[2], lists[3]);
+            Pwpfcfg back = Pwpfcfg.Load();
+            Assert.Empty(back.pshow1);
+            Assert.Equal(new[] { "最后得分", "环节分" }, back.pshow2);
+        }
+
         // The judge import check and the score import read a .xls through the OLE DB Excel path.
         [Fact]
         public void XlsReadThroughOleDb()
