@@ -11,7 +11,7 @@ using NPOI.SS.UserModel;
 
 namespace System.Data.OleDb
 {
-    public sealed class OleDbConnection : IDisposable
+    public sealed class OleDbConnection
     {
         internal SqliteConnection sqlite;
         string source;
@@ -40,8 +40,6 @@ namespace System.Data.OleDb
             if (sqlite != null) sqlite.Dispose();
             sqlite = null;
         }
-
-        public void Dispose() { Close(); }
 
         // Jet types a sheet column from its cells (here: the first data row): numbers give Double,
         // anything else text; a cell of the other kind reads as NULL.
@@ -106,23 +104,23 @@ namespace System.Data.OleDb
         public void AddWithValue(string parameterName, object value) { values.Add(value ?? DBNull.Value); }
     }
 
-    public sealed class OleDbCommand : IDisposable
+    public sealed class OleDbCommand
     {
-        public string CommandText;
-        public OleDbConnection Connection;
+        readonly string commandText;
+        readonly OleDbConnection connection;
         public OleDbParameterCollection Parameters { get; } = new OleDbParameterCollection();
 
         public OleDbCommand(string cmdText, OleDbConnection connection)
         {
-            CommandText = cmdText;
-            Connection = connection;
+            commandText = cmdText;
+            this.connection = connection;
         }
 
         // Jet reads "1and" as the number 1 followed by AND; SQLite needs the space.
         internal SqliteCommand Build()
         {
-            SqliteCommand cmd = Connection.sqlite.CreateCommand();
-            cmd.CommandText = Regex.Replace(CommandText, @"(?<=\b\d+)(?=(and|or)\b)", " ", RegexOptions.IgnoreCase);
+            SqliteCommand cmd = connection.sqlite.CreateCommand();
+            cmd.CommandText = Regex.Replace(commandText, @"(?<=\b\d+)(?=(and|or)\b)", " ", RegexOptions.IgnoreCase);
             foreach (object v in Parameters.values) cmd.Parameters.Add(new SqliteParameter { Value = v });
             return cmd;
         }
@@ -141,8 +139,6 @@ namespace System.Data.OleDb
         {
             return new OleDbDataReader(Build().ExecuteReader(behavior));
         }
-
-        public void Dispose() { }
     }
 
     public sealed class OleDbDataReader : IDisposable
