@@ -9,7 +9,7 @@ using RALRERIX.UILib;
 namespace JSPr
 {
     /// <summary>
-    /// Regular types run 1 to 8, and EndApptype = 9 follows the last one. Values from 2000 up form
+    /// Regular types run 1 to 9, and EndApptype = 10 follows the last one. Values from 2000 up form
     /// a separate range.
     /// </summary>
     public enum Apptype
@@ -23,7 +23,8 @@ namespace JSPr
         DtResultBrowerFSyncShow = 6,
         DtResultBrowerFDati = 7,
         XCScoreStander = 8,
-        EndApptype = 9,
+        BriveViaStander = 9,
+        EndApptype = 10,
         WRPDlgexe = 2000,
         XCRegexe = 2001
     }
