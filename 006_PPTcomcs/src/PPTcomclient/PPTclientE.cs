@@ -5,6 +5,7 @@ namespace PPTcomcs.PPTcomclient
     public enum MsgEvent
     {
         netclose = 0,
+        msgid_clientdisconn = netclose,
     }
 
     public delegate void PPTclientRevEvent(PPTclientE client, Int32 cmd, Int32 version, ref String dataclassname, UInt32 fromaddr, UInt32 toaddr, Prtheadtype prtype, ref String pjsonchar, Int32 jsonlen);

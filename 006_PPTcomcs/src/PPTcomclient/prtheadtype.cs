@@ -8,6 +8,8 @@ namespace PPTcomcs.PPTcomclient
         no      = -1,
         srv     = 0,
         ZJPctr  = 1,
-        ZJPpw   = 2
+        ZJPpw   = 2,
+        XRPT_Pack = 3,
+        PT_OK   = 4
     }
 }

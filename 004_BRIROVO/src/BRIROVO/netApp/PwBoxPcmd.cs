@@ -1,0 +1,11 @@
+namespace BRIROVO
+{
+    // 评委端(APP)命令号，取值同 PPTcomcs.ZJPcmd.PCMD
+    public enum PwBoxPcmd
+    {
+        ResponsePCMD_APP_LOGIN = PPTcomcs.ZJPcmd.PCMD.PCMD_LOGIN_RESPOSE,
+        ResponsePCMD_ZJPF_PROJECT_CONTEXT = PPTcomcs.ZJPcmd.PCMD.PCMD_ZJPF_PROJECT_CONTEXT,
+        PCMD_APP_REQUEST_HJPFINFO = PPTcomcs.ZJPcmd.PCMD.PCMD_APP_REQUEST_HJPFINFO,
+        ResponsePCMD_APP_REQUEST_HJPFINFO = PPTcomcs.ZJPcmd.PCMD.PCMD_APP_REQUEST_HJPFINFO_RES
+    }
+}
