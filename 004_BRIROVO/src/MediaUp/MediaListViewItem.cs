@@ -96,7 +96,7 @@ namespace MediaUp
         private void SyncUpstatuschange(object upMediaStatus)
         {
             UpMediaStatus status = (UpMediaStatus)upMediaStatus;
-            if (status == UpMediaStatus.Normal)
+            if (status == UpMediaStatus.Nothing)
             {
                 Optbtn.Text = "开始";
             }
