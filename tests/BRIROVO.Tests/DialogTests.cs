@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 using RallaVel;
 using Templet;
 using Xunit;
@@ -18,7 +17,7 @@ public class MainWindow : FreshDatabase
     public Form1 F;
     public MainWindow()
     {
-        Huanjie hj = new Huanjie { id = 1, mingcheng = "初赛", yjtype = 1 };
+        var hj = new Huanjie { id = 1, mingcheng = "初赛", yjtype = 1 };
         HuanjieTab.Save(hj, out string m);
         HuanjiemxTab.Save(new Huanjiemx { hjaid = hj.aid, id = 1, mingcheng = "内容", maxscore = 100 });
         HuanjiemxTab.Save(new Huanjiemx { hjaid = hj.aid, id = 2, mingcheng = "表达", maxscore = 100 });
@@ -33,16 +32,16 @@ public class MainWindow : FreshDatabase
     }
 }
 
-// Dialogs open via their main-window handlers and are driven from the message loop.
+// Dialogs open via their main-window handlers, driven from the message loop.
 public class DialogTests : IClassFixture<MainWindow>
 {
     Form1 F;
     public DialogTests(MainWindow w) { F = w.F; }
-    const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+    const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
     static T C<T>(object o, string n) => (T)o.GetType().GetField(n, All).GetValue(o);
     static object Call(object o, string n, params object[] a) => o.GetType().GetMethod(n, All).Invoke(o, a);
     static void Click(object f, string b) => C<Button>(f, b).PerformClick();
-    static void Set(object f, string n, object v) { Control c = C<Control>(f, n); if (c is NumericUpDown u) u.Value = Convert.ToDecimal(v); else c.Text = (string)v; }
+    static void Set(object f, string n, object v) { var c = C<Control>(f, n); if (c is NumericUpDown u) u.Value = Convert.ToDecimal(v); else c.Text = (string)v; }
     void UI(Action a) => F.Invoke(a);
     void Main(string h, object s = null) => Handler(F, h, s);
     static void Handler(object f, string h, object s = null) => Call(f, h, s, EventArgs.Empty);
@@ -58,11 +57,11 @@ public class DialogTests : IClassFixture<MainWindow>
     double Score(int mx) => F.AllDuixaingDefen.Items[0].GetHPScore(0).GetScore(mx, 0);
     static string Xls(params string[] rows)
     {
-        IWorkbook book = new HSSFWorkbook();
-        ISheet sheet = book.CreateSheet("Sheet1");
+        var book = new HSSFWorkbook();
+        var sheet = book.CreateSheet("Sheet1");
         for (int r = 0; r < rows.Length; r++)
         {
-            IRow row = sheet.CreateRow(r);
+            var row = sheet.CreateRow(r);
             foreach (string v in rows[r].Split(',')) row.CreateCell(row.Cells.Count).SetCellValue(v);
         }
         string file = Path.GetTempFileName() + ".xls";
@@ -148,7 +147,7 @@ public class DialogTests : IClassFixture<MainWindow>
             Assert.True(Wait(() => done) && Score(0) == 9 && Score(1) == 7);
             d.comboBox4.SelectedIndex = d.comboBox4.Items.Count - 1;
             Box(b => b.Close());
-            DefenMxFrm2_pw.ListViewExportExcel(file, d, d.listView2);
+            Call(C<object>(d, "pw"), "ListViewExportExcel", file, d, d.listView2);
         }
         d.comboBox1.SelectedIndex = 1;
         d.comboBox3.SelectedIndex = d.comboBox3.Items.Count - 1;
