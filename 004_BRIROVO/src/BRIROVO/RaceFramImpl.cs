@@ -6,7 +6,6 @@ using RacePingweiVotingResult = BRIROVO.VoteZhuValueObj;
 using System.IO;
 using Templet;
 using BRIROVO.moban.Pwpfdy;
-using BRIROVO.Culture;
 namespace BRIROVO
 {
     /// <summary>

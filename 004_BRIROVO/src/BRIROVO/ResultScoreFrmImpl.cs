@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Templet;
 using Common;
-using PPTDefine;
 using BRIROVO.NetData.zjProj;
 using System.Xml.Serialization;
 using OperatorLog;

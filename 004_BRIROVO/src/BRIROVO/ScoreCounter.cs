@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using Common;
 using System.Windows.Forms;
-using PPTDefine;
 
 namespace BRIROVO
 {

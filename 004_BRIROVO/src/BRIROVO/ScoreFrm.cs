@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Templet;
 using Common;
 using System.IO;
-using PPTNs;
-using PPTDefine;
 namespace BRIROVO
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Templet;
-using XCScore;
 using System.Drawing;
 using Tools;
 using RallaVel;
