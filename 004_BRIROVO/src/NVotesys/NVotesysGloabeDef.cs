@@ -6,16 +6,14 @@ namespace NVotesys
     public enum DxCategory
     {
         /// <summary>
-        /// all = -1 lies outside the real categories 0 to 6.
+        /// all = -1 lies outside the real categories 0 to 4.
         /// </summary>
         all = -1,
         tpiao = 0,//投票  ----多果 单果
         dti = 1,//导生评分或选择    --教案----社团
         biaojue = 2,//表决/通过  ---评比  
         yian = 3,//议案 ---献金
-        dfeng = 4,//得分 --登台
-        chong = 5,//第二串口设备的投票方式 ([XCT60] madddotype)
-        dyzidan = 6
+        dfeng = 4//得分 --登台
     } ;
 
     public enum DxCateSubType
