@@ -19,6 +19,7 @@ using System.ServiceProcess;
 using System.Windows.Forms;
 using Templet;
 using BRIROVO.Midsrv;
+using en_Midcmd = BRIROVO.Midsrv.comanddef;
 using BRIROVO.sysSetup;
 namespace BRIROVO
 {

@@ -18,6 +18,7 @@ namespace BRIROVO.Midsrv
     {
         cmd_login=1,
         cmd_srv_revdata_status=2,
+        cmd_srv_revstatus=cmd_srv_revdata_status,
         cmd_srv_appdownsysdata=3,
         cmd_setcurhjdx=4,
         cmd_login_result=5,
