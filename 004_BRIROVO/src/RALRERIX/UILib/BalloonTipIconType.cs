@@ -9,6 +9,7 @@ namespace RALRERIX.UILib
     {
         None=0,
         Error = 1,        Question = 2,        Warning = 3,        Information = 4,
+        Info = Information,
         UserDefined=100
     }
 }
