@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -13,8 +11,8 @@ using Xunit;
 
 namespace BRIROVO.Tests
 {
-    // The screens as the main window drives them: Form1 started as Program.Main does, holding one
-    // contestant, one round of one item and three judges with marks 8, 9, 7.
+    // The screens as the main window drives them: Form1 started as Program.Main does on a copy of the
+    // database holding one contestant, one round of one item and three judges with marks 8, 9, 7.
     [Collection("MainWindow")]
     public class ScreenTests
     {
@@ -53,27 +51,31 @@ namespace BRIROVO.Tests
             string alsa = Path.Combine(Path.GetTempPath(), "alsa-null.conf");
             File.WriteAllText(alsa, "pcm.!default { type null }\n");
             Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
+            // The shipped sys folder (templates, sounds) lies beside the program, as installed; the
+            // test host's Application.StartupPath is the SDK's folder. Settings already there stay.
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sys");
+            foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(Application.StartupPath, "sys", f.Substring(from.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                if (Path.GetDirectoryName(f) != from || !File.Exists(to)) File.Copy(f, to, true);
+            }
             typeof(Form1).Assembly.GetType("BRIROVO.Program").GetMethod("ProgramInitLoad", Any).Invoke(null, null);
+            string db = Path.Combine(Path.GetTempPath(), "screens-" + Guid.NewGuid().ToString("N") + ".db");
+            File.Copy(Sysconfig.Currentdbfull, db);
+            Sysconfig.Currentdbfull = db;
+            Assert.True(Common.DbHelperEx.ExeNonQuerySql(db,
+                "delete from duixiang; delete from huanjie; delete from huanjiemx; delete from pingwei; delete from hjmxmappwclass; delete from duixiangDefenMx2;" +
+                "insert into duixiang (id,mingcheng) values (1,'张三');" +
+                "insert into huanjie (id,mingcheng,yjtype) values (1,'初赛',1);" +
+                "insert into huanjiemx (hjaid,id,mingcheng,removeMaxMinScoreCount,minscore,maxscore) select aid,1,'表现',0,0,10 from huanjie;" +
+                "insert into pingwei (id,tid,mingcheng,pwclassid) values (1,11,'评委1',0),(2,12,'评委2',0),(3,13,'评委3',0);"));
             main = new Form1();
             main.Show();
             Application.DoEvents();
-            var pws = new List<Pingwei>();
-            for (int i = 0; i < 3; i++) pws.Add(new Pingwei { aid = i + 1, id = i + 1, tid = i + 1, Idx = i, mingcheng = "评委" + (i + 1) });
-            Huanjie hj = new Huanjie(0) { aid = 1, id = 1, mingcheng = "初赛", weight = 1 };
-            hj.MxList = new List<Huanjiemx> { new Huanjiemx { aid = 1, id = 1, mingcheng = "表现", score = 10, weight = 1 } };
-            Set(main, "pingweiList", pws);
-            Set(main, "huanjieList", new List<Huanjie> { hj });
-            DataTable dt = new DataTable();
-            foreach (string c in "aid id mingcheng abstracts".Split()) dt.Columns.Add(c);
-            dt.Rows.Add("1", "1", "张三", "");
-            AllDuixaingDefen all = new AllDuixaingDefen(main, 1);
-            all.LoadFromDB(dt);
-            Set(main, "allDuixaingDefen", all);
-            HPScore hp = all.FindBydxaid(1).FindHPScoreByIdx(0);
+            HPScore hp = main.AllDuixaingDefen.FindBydxid(1).FindHPScoreByIdx(0);
             float[] marks = { 8, 9, 7 };
             for (int i = 0; i < 3; i++) hp.AddScore(0, i, marks[i]);
-            Set(main, "cbxDuixiang_duixiang", new Duixiang { aid = 1, id = 1, mingcheng = "张三" });
-            Set(main, "cbxHuanjie_huanjie", hj);
         }
 
         [Fact]
@@ -86,7 +88,7 @@ namespace BRIROVO.Tests
                 Click("timer1_Tick");
                 RaceFramImpl race = (RaceFramImpl)Get(main, "raceFramImpl");
                 RaceFram fram = (RaceFram)Get(race, "raceFram0");
-                DuixiangAlldefen df = main.AllDuixaingDefen.FindBydxaid(1);
+                DuixiangAlldefen df = main.AllDuixaingDefen.FindBydxid(1);
                 Assert.True(race.IsShow());
                 Assert.Equal("张三", Text(race, "对象", "对象名称"));
                 Assert.Equal(9, double.Parse(Text(race, "评委2评分", "明细分1")));
@@ -147,7 +149,7 @@ namespace BRIROVO.Tests
                 RaceFramImpl hj = (RaceFramImpl)Get(main, "dxHJFenFromImpl");
                 HjZhuziValueObj bar = ((RaceFram)Get(hj, "raceFram0")).m_HjfenZhuziList.First(b => b.hjidx == 1);
                 Assert.True(bar.m_DataVisavle);
-                Assert.Equal(main.AllDuixaingDefen.FindBydxaid(1).FindHPScoreByIdx(0).HuanjieScore, bar.GetZhuziValue(), 2);
+                Assert.Equal(main.AllDuixaingDefen.FindBydxid(1).FindHPScoreByIdx(0).HuanjieScore, bar.GetZhuziValue(), 2);
             });
         }
 
