@@ -72,9 +72,18 @@ namespace BRIROVO.Tests
             return events[key.GetValue(null)] != null;
         }
 
+        // Mono's WindowsFormsSynchronizationContext posts to the process's first UI thread; the
+        // program has only one, these tests one per window, so Form1.Sync posts to this window's.
+        class WindowContext : SynchronizationContext
+        {
+            public Control Window;
+            public override void Post(SendOrPostCallback d, object state) { Window.BeginInvoke(d, state); }
+        }
+
         static Form1 Open()
         {
             Form1 f = new Form1();
+            Form1.Sync = new WindowContext { Window = f };
             f.Show();
             Pump(() => !Get<Button>(f, "btnAppSrv").Enabled);   // Load, then the licence answer
             return f;
