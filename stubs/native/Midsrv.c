@@ -4,8 +4,8 @@
  * starts with midstruct {int cmd, cmdsn; unsigned src, dest}). Servers and clients are small
  * integer handles. Each received frame goes to the registered callback from the server's thread;
  * a closed client is reported with the MidLogin it logged in with (zeroes if it never did).
- * Sndmidstruct sends to the client whose handle is head.dest, or to all when dest is 0xFFFFFFFF;
- * ResponseLogin keeps the login for the client and sends it the MidLoginResult. */
+ * Sndmidstruct sends to the client whose handle is head.dest, or to all (even none) when dest is
+ * 0xFFFFFFFF; ResponseLogin keeps the login for the client and sends it the MidLoginResult. */
 #include <arpa/inet.h>
 #include <netinet/in.h>
 #include <poll.h>
@@ -132,15 +132,17 @@ void DestoryMidServer(unsigned hmidsrv)
 
 int Sndmidstruct(unsigned hmidsrv, void *p, int size)
 {
-    int s = (int)hmidsrv - 1, i, sent = 0;
+    int s = (int)hmidsrv - 1, i, found = 0, failed = 0;
     unsigned dest = ((unsigned *)p)[3];
     if (s < 0 || s >= MAXSRV || !srvs[s].used) return 0;
     pthread_mutex_lock(&lock);
     for (i = 0; i < MAXCLI; i++)
-        if (clis[i].used && clis[i].srv == s && (dest == 0xFFFFFFFFu || dest == (unsigned)i + 1))
-            sent += sendframe(clis[i].fd, p, size);
+        if (clis[i].used && clis[i].srv == s && (dest == 0xFFFFFFFFu || dest == (unsigned)i + 1)) {
+            found++;
+            failed += !sendframe(clis[i].fd, p, size);
+        }
     pthread_mutex_unlock(&lock);
-    return sent > 0;
+    return !failed && (found || dest == 0xFFFFFFFFu);   /* a broadcast to no tablet is sent */
 }
 
 int Sndmidtostruct(unsigned hclient, void *p, int size)

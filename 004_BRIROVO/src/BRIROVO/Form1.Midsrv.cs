@@ -14,7 +14,7 @@ namespace BRIROVO
             // Short frames read as zeros: the copy is at least as long as the largest struct.
             byte[] data = new byte[Math.Max(midstruct_size, 256)];
             Marshal.Copy(pmidstruct, data, 0, midstruct_size);
-            Sync.Post(o => midsrv_Revmidstruct(hclient, data), null);
+            BeginInvoke((Action)(() => midsrv_Revmidstruct(hclient, data)));
         }
 
         private unsafe void midsrv_Revmidstruct(uint hclient, byte[] data)
