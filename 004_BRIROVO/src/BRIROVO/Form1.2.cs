@@ -665,7 +665,10 @@ namespace BRIROVO
             midcmddownsysdata.down_DxPicture = true;
             midcmddownsysdata.down_PwPicture = true;
             int MidCurhjdxsize = Marshal.SizeOf(typeof(Mid_cmd_srv_appdownsysdata));
-            Mid_cmd_srv_appdownsysdata* pMidCurhjdx = &midcmddownsysdata;
+            // The bools are 1 byte each in the struct's managed layout; the marshalled copy has the
+            // 4-byte BOOLs of the 36 bytes sent.
+            byte* pMidCurhjdx = stackalloc byte[MidCurhjdxsize];
+            Marshal.StructureToPtr(midcmddownsysdata, new IntPtr(pMidCurhjdx), false);
             if (m_Midsrv != 0)
             {
                 Midsrvapi.Sndmidstruct(m_Midsrv, new IntPtr(pMidCurhjdx), MidCurhjdxsize);
