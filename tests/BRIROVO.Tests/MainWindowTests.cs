@@ -18,10 +18,12 @@ namespace BRIROVO.Tests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
+        static string db;
+
         static MainWindowTests()
         {
             Assert.True((bool)typeof(Form1).Assembly.GetType("BRIROVO.Program").GetMethod("ProgramInitLoad", Any).Invoke(null, null));
-            string db = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N") + ".db");
+            db = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N") + ".db");
             File.Copy(Sysconfig.Currentdbfull, db);
             Sysconfig.Currentdbfull = db;
             Assert.True(DbHelperEx.ExeNonQuerySql(db,
@@ -37,6 +39,7 @@ namespace BRIROVO.Tests
         static void OnUiThread(Action body)
         {
             Exception failure = null;
+            Sysconfig.Currentdbfull = db;   // other test classes point it elsewhere
             Thread t = new Thread(() => { try { body(); } catch (Exception e) { failure = e; } });
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
