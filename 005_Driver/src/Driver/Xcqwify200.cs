@@ -7,6 +7,7 @@ using DriverQWvs;
 using System.IO;
 using RallaVel;
 using rfWBF;
+using structc = DriverQWvs.structc;
 
 namespace Driver
 {
@@ -236,6 +237,7 @@ namespace Driver
                 }
                 item.Value.sorcecount = 0;
             }
+            m_RevItemList.Clear();
             // The result of the session send is not checked here, so Start reports true once a
             // gateway is connected.
             StartXCQWIYF200();
@@ -354,7 +356,7 @@ namespace Driver
             {
                 // A gateway still waiting in the timeout list is only reopened when the user
                 // answers Yes. Otherwise the call returns with no event.
-                if (System.Windows.Forms.MessageBox.Show("{0}号设备端口{0}已经打开，正等待网关设置控制信息...\r\n是否将其关闭重新打开!",
+                if (System.Windows.Forms.MessageBox.Show(string.Format("{0}号设备端口{1}已经打开，正等待网关设置控制信息...\r\n是否将其关闭重新打开!", devkey, srvportOrComPort),
                         "警告", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                 {
                     return;
@@ -575,6 +577,19 @@ namespace Driver
                         }
                         return true;
                     }
+                case (uint)(DriverQWvsFrmMsgId.QWServerMsg_SetNetgateHardwareinfo):
+                case (uint)(DriverQWvsFrmMsgId.QWServerMsg_GetNetgateHardwareinfo):
+                    {//网关硬件信息回复
+                        DriverQWvsFrm.QWServerMessage m = DriverQWvsFrm.QWServerMessage.From(msg.LParam);
+                        m_QDriverNetgateHardwareInfo((int)msg.WParam, m.senderobjhasid, msg.Msg == DriverQWvsFrmMsgId.QWServerMsg_SetNetgateHardwareinfo, m.StatusCode, (structc.NetgateHardwareInfo)m.info);
+                        return true;
+                    }
+                case (uint)(DriverQWvsFrmMsgId.QWServerMsg_SetDevHardwareinfo):
+                    {//终端硬件信息回复
+                        DriverQWvsFrm.QWServerMessage m = DriverQWvsFrm.QWServerMessage.From(msg.LParam);
+                        m_QDriverSetTermalHardwareInfo((int)msg.WParam, m.senderobjhasid, m.StatusCode, (structc.DevHardwareInfo)m.info);
+                        return true;
+                    }
                 default:
                     return false;
             }
@@ -600,11 +615,12 @@ namespace Driver
                     sorce = pvalue->score;
                 }
                 CPWCMD_SORCEMA_OBJ result;
+                bool bnewitem = m_RevItemList.Add(tid * 16);//本次开始后首次收到
                 if (m_DataRevList.TryGetValue(tid, out result))
                 {
-                    // A repeated single score is not forwarded. The first score from an unseen
-                    // keypad always is.
-                    if (result.fsorce[0] == sorce) return;//没变化评分不变
+                    // A repeated single score is not forwarded. The first score of a keypad after
+                    // Start always is.
+                    if (!bnewitem && result.fsorce[0] == sorce) return;//没变化评分不变
                     result.fsorce[0] = sorce;
                 }
                 else
@@ -640,6 +656,7 @@ namespace Driver
                     pos = pvalue->ItemPos - 1;
                 }
                 if ((pos < 0) || (pos >= 6)) return;
+                bool bnewitem = m_RevItemList.Add(tid * 16 + pos);//本次开始后此项首次收到
                 CPWCMD_SORCEMA_OBJ result;
                 if (m_DataRevList.TryGetValue(tid, out result))
                 {
@@ -652,7 +669,7 @@ namespace Driver
                     }
                     else
                     {//需要回绕判断
-                        if (result.fsorce[pos] == sorce) return;//没变化评分不变
+                        if (!bnewitem && result.fsorce[pos] == sorce) return;//没变化评分不变
                         result.sorcecount = m_pfmxcount;
                         result.fsorce[pos] = sorce;
                     }
@@ -726,7 +743,7 @@ namespace Driver
 
                 bool inputfuhao = false;//是否预置+/-
                 structc.SessionParamFeaturesBitEx pFeatures = new structc.SessionParamFeaturesBitEx();
-                pFeatures.ScreenShowType = (uint)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
+                pFeatures.ScreenShowType = (byte)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
                 pFeatures.TjAfterModify = 1; //允许修改后再次计数统计 
                 pFeatures.TjType = 0;//单纯统计模式
                 pFeatures.HidePassword = 0;//密码是否可见
@@ -776,7 +793,7 @@ namespace Driver
                 // to size each forwarded result.
                 ushort ItemTotal = System.Convert.ToUInt16(m_pfmxcount);
                 structc.SessionParamFeaturesBitEx pFeatures = new structc.SessionParamFeaturesBitEx();
-                pFeatures.ScreenShowType = (uint)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
+                pFeatures.ScreenShowType = (byte)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
                 pFeatures.TjAfterModify = 1; //允许修改后再次计数统计 
                 pFeatures.TjType = 0;//单纯统计模式
                 pFeatures.HidePassword = 0;//密码是否可见
@@ -855,7 +872,7 @@ namespace Driver
             // The flag is cleared first, so incoming scores are ignored from this point on.
             m_bStartXCQWIYF200_Qiangda = false;
             structc.SessionParamFeaturesBitEx pFeatures = new structc.SessionParamFeaturesBitEx();
-            pFeatures.ScreenShowType = (uint)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
+            pFeatures.ScreenShowType = (byte)structc.SessionParamFeaturesBitEx.SCREEN_SHOWTYPE_DEFINE.SCREEN_SHOWTYPE_NOFEN;//熄屏显示类型
             pFeatures.TjAfterModify = 1; //允许修改后再次计数统计 
             pFeatures.TjType = 0;//单纯统计模式
             pFeatures.HidePassword = 0;//密码是否可见
@@ -892,6 +909,10 @@ namespace Driver
         /// Last scores per keypad sn, used to suppress repeated values.
         /// </summary>
         Dictionary<int, CPWCMD_SORCEMA_OBJ> m_DataRevList = new Dictionary<int, CPWCMD_SORCEMA_OBJ>();
+        /// <summary>
+        /// Items (sn * 16 + item slot) received since Start; only these are compared with the cache.
+        /// </summary>
+        HashSet<int> m_RevItemList = new HashSet<int>();
         #endregion
     }
 }
