@@ -188,6 +188,27 @@ namespace BRIROVO.Tests
             }
         }
 
+        // Settings written through SysIni (internal to the program) read back; a vote kind the second
+        // COM device cannot take reads back as dfeng.
+        [Fact]
+        public void SettingsRoundTripThroughSysIni()
+        {
+            object ini = System.Activator.CreateInstance(typeof(Sysconfig).Assembly.GetType("BRIROVO.SysIni"));
+            System.Func<string, object[], object> call = (name, args) => ini.GetType().GetMethod(name).Invoke(ini, args);
+            call("SaveDevtype", new object[] { Driver.Devtype.RF218 });
+            call("SaveVoteRightValue", new object[] { "中" });
+            call("SaveVoteEnableChange", new object[] { true });
+            call("SavePhbSortkey", new object[] { PHBSortKey.dxid });
+            call("SaveComPortMaddDoType", new object[] { NVotesys.DxCategory.dyzidan });
+            Assert.Equal(Driver.Devtype.RF218, call("GetDevtype", null));
+            Assert.Equal("中", call("GetVoteRightValue", null));
+            Assert.Equal(true, call("GetVoteEnableChange", null));
+            Assert.Equal(PHBSortKey.dxid, call("GetPhbSortkey", null));
+            Assert.Equal(NVotesys.DxCategory.dyzidan, call("GetComPortMaddDoType", null));
+            call("SaveComPortMaddDoType", new object[] { NVotesys.DxCategory.tpiao });
+            Assert.Equal(NVotesys.DxCategory.dfeng, call("GetComPortMaddDoType", null));
+        }
+
         // The four judge-score display lists keep their buttons' captions in Sys.inf.
         [Fact]
         public void DisplayListsSavedAndLoaded()
