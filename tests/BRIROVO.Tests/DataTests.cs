@@ -199,12 +199,12 @@ namespace BRIROVO.Tests
             call("SaveVoteRightValue", new object[] { "中" });
             call("SaveVoteEnableChange", new object[] { true });
             call("SavePhbSortkey", new object[] { PHBSortKey.dxid });
-            call("SaveComPortMaddDoType", new object[] { NVotesys.DxCategory.dyzidan });
+            call("SaveComPortMaddDoType", new object[] { NVotesys.DxCategory.yian });
             Assert.Equal(Driver.Devtype.RF218, call("GetDevtype", null));
             Assert.Equal("中", call("GetVoteRightValue", null));
             Assert.Equal(true, call("GetVoteEnableChange", null));
             Assert.Equal(PHBSortKey.dxid, call("GetPhbSortkey", null));
-            Assert.Equal(NVotesys.DxCategory.dyzidan, call("GetComPortMaddDoType", null));
+            Assert.Equal(NVotesys.DxCategory.yian, call("GetComPortMaddDoType", null));
             call("SaveComPortMaddDoType", new object[] { NVotesys.DxCategory.tpiao });
             Assert.Equal(NVotesys.DxCategory.dfeng, call("GetComPortMaddDoType", null));
         }
