@@ -11,7 +11,7 @@ using Xunit;
 
 namespace BRIROVO.Tests;
 
-// A judge, a round of two items and a contestant, then the main window on its own UI thread.
+// A judge, a round of two items, a contestant; Form1 on its own UI thread.
 public class MainWindow : FreshDatabase
 {
     public Form1 F;
@@ -26,13 +26,12 @@ public class MainWindow : FreshDatabase
         DuixiangTab.Save(new Duixiang { id = 1, mingcheng = "D1" });
         var ready = new ManualResetEvent(false);
         var ui = new Thread(() => { F = new Form1(); F.Load += (s, e) => ready.Set(); Application.Run(F); }) { IsBackground = true };
-        ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
         ready.WaitOne();
     }
 }
 
-// Dialogs open via their main-window handlers, driven from the message loop.
+// Dialogs open via main-window handlers; a UI-thread timer drives them.
 public class DialogTests : IClassFixture<MainWindow>
 {
     Form1 F;
@@ -48,9 +47,9 @@ public class DialogTests : IClassFixture<MainWindow>
     static T Open<T>() => Application.OpenForms.OfType<T>().Last();
     static void When<T>(Action<T> act, Func<T, bool> p = null) where T : Form
     {
-        EventHandler h = null;
-        h = (s, e) => { T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (p?.Invoke(x) ?? true)); if (f != null) { Application.Idle -= h; act(f); } };
-        Application.Idle += h;
+        var t = new System.Windows.Forms.Timer { Interval = 50 };
+        t.Tick += (s, e) => { T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (p?.Invoke(x) ?? true)); if (f != null) { t.Dispose(); act(f); } };
+        t.Start();
     }
     static void Box(Action<Form> act) => When<Form>(act, f => f.GetType().Name == "MessageBoxForm");
     static bool Wait(Func<bool> c) { for (int i = 0; i < 100 && !c(); i++) { Application.DoEvents(); Thread.Sleep(50); } return c(); }
@@ -65,7 +64,7 @@ public class DialogTests : IClassFixture<MainWindow>
             foreach (string v in rows[r].Split(',')) row.CreateCell(row.Cells.Count).SetCellValue(v);
         }
         string file = Path.GetTempFileName() + ".xls";
-        using (FileStream fs = File.Create(file)) book.Write(fs);
+        using (var fs = File.Create(file)) book.Write(fs);
         return file;
     }
 
@@ -77,7 +76,7 @@ public class DialogTests : IClassFixture<MainWindow>
         Assert.Single(DuixiangTab.GetDBTableFormDB().Select("mingcheng='A'"));
     });
 
-    // Deleting an item unlinks that item's judge classes (grid column id, not hjaid).
+    // Deleting an item unlinks its judge classes (grid column id, not hjaid).
     [Fact]
     public void RoundManagerAddsClassedItemThenDeletesIt() => UI(() =>
     {
@@ -132,7 +131,7 @@ public class DialogTests : IClassFixture<MainWindow>
         Assert.Equal(new object[] { 2, ScoreCountType.average }, new[] { cfg.GetField("Removescore").GetValue(null), cfg.GetField("ScoreCountType").GetValue(null) });
     });
 
-    // Export, then import back; a score goes to the item its row names, in any row order.
+    // Export and import back; each score goes to the item its row names, in any order.
     [Fact]
     public void ScoreDetailsImportExportAndClear() => UI(() =>
     {
@@ -158,7 +157,7 @@ public class DialogTests : IClassFixture<MainWindow>
     });
 
     [Fact]
-    public void TimedScoringSubmitsJudgeOnesMarks() => UI(() =>
+    public void TimedScoringSubmitsMarks() => UI(() =>
     {
         When<DefenMxFrmHelpertTimeout>(t => { Set(t, "numFull", 40); Click(t, "btnStart"); Click(t, "btnStart"); Click(t, "btnSubmit"); });
         Main("btnTimoutKoufen_Click");
@@ -174,7 +173,7 @@ public class DialogTests : IClassFixture<MainWindow>
             Call(t, "CreateNewTplObj", k, new System.Drawing.Point(10, 10));
         t.selectTempeltItemObj = t.tempeltPanel.GetTempeltItems().Last();
         Handler(t, "mAttr_Click");
-        Set(Open<AttrTrendFrm>(), "numValue", 30); Click(Open<AttrTrendFrm>(), "btnApply");
+        Set(Open<AttrTrendFrm>(), "numMax", 50); Click(Open<AttrTrendFrm>(), "btnApply");
         t.selectTempeltItemObj = t.tempeltPanel.GetTempeltItems().First();
         When<cbxTempItemType>(d => { Set(d, "cbxNameid", "对象"); Click(d, "btnOK"); });
         Handler(t, "mSetNameId_Click");
@@ -184,22 +183,24 @@ public class DialogTests : IClassFixture<MainWindow>
         var back = new TempeltPanel();
         Assert.True(t.tempeltPanel.SaveAs(file) && back.LoasAs(file));
         Assert.Equal("T", back.FindTempeltItem("对象").GetValue());
-        Assert.Equal(30, ((TempeltItemZF)back.GetTempeltItems().Last()).GetZhuziValue(), 2);
+        Assert.Equal(50, ((TempeltItemZF)back.GetTempeltItems().Last()).Zhuzi.MaxRang);
         t.Close();
     });
 
     [Fact]
-    public void GatewaySetupConnects() => UI(() =>
+    public void GatewayConnectsAndDisconnects() => UI(() =>
     {
         File.WriteAllText(Directory.CreateDirectory(Path.Combine(Application.StartupPath, "qwini")).FullName + "/gate1.ini", "");
         Button b = new Button { Tag = "1", Text = "连接网关1" };
         When<JSPr.Lijie.NetDevSetFrm>(s => { Set(s, "numSrvport", 47311); Click(s, "btnOK"); });
         Main("btnConnectNetDev_Click", b);
         Assert.True(Wait(() => b.Text == "断开网关1"));
+        Main("btnConnectNetDev_Click", b);
+        Assert.True(Wait(() => b.Text == "连接网关1"));
     });
 
     [Fact]
-    public void KeypadDownloadListsWhatComesBack() => UI(() =>
+    public void KeypadDownloadListsReplies() => UI(() =>
     {
         Assert.True((bool)Call(F, "OpenComm"));
         Main("button10_Click");
