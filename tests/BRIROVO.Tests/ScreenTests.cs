@@ -172,6 +172,30 @@ namespace BRIROVO.Tests
             });
         }
 
+        // The award board keeps the contestants ranked within the chosen award's range (sys\banjiang.xml).
+        [Fact]
+        public void AwardBoardShowsOnlyTheAwardsRankRange()
+        {
+            OnUi(() =>
+            {
+                ComboBox awards = (ComboBox)Get(main, "phbBnjiangList");
+                PHBFrmImpl phb = (PHBFrmImpl)Get(main, "phbFrmImpl");
+                TempeltPanel panel = ((PHBFrm)Get(phb, "phbFram0")).tempeltPanel;
+                Func<string, string> shown = name => panel.FindTempeltItem(name) is PHBTmp t
+                    ? t.Rows[0].FindChiled("对象名称").GetValue() : panel.FindTempeltItem(name).GetValue();
+                awards.SelectedIndex = 0;
+                Click("btnBangjiang_Click");
+                Assert.EndsWith("排行榜颁奖.tpl", phb.CurrTempFile);
+                Assert.Equal("一等奖", shown("颁奖项目名称"));
+                Assert.Equal("张三", shown("排行榜"));
+                awards.SelectedIndex = 1;
+                Click("btnBangjiang_Click");
+                Assert.Equal("二等奖", shown("颁奖项目名称"));
+                Assert.NotEqual("张三", shown("排行榜"));
+                phb.Show(false);
+            });
+        }
+
         [Fact]
         public void ProjectionScreenShowsItsTemplate()
         {
