@@ -140,6 +140,7 @@ namespace BRIROVO
             this.chkNumber.AutoSize = true;
             this.chkNumber.Location = new System.Drawing.Point(12, 80);
             this.chkNumber.Name = "chkNumber";
+            this.chkNumber.Size = new System.Drawing.Size(72, 16);
             this.chkNumber.Text = "显示数值";
             this.chkNumber.CheckedChanged += new System.EventHandler(this.chk_CheckedChanged);
             // 
@@ -148,6 +149,7 @@ namespace BRIROVO
             this.chkPercent.AutoSize = true;
             this.chkPercent.Location = new System.Drawing.Point(110, 80);
             this.chkPercent.Name = "chkPercent";
+            this.chkPercent.Size = new System.Drawing.Size(84, 16);
             this.chkPercent.Text = "显示百分比";
             this.chkPercent.CheckedChanged += new System.EventHandler(this.chk_CheckedChanged);
             // 
@@ -156,6 +158,7 @@ namespace BRIROVO
             this.chkTitle.AutoSize = true;
             this.chkTitle.Location = new System.Drawing.Point(220, 80);
             this.chkTitle.Name = "chkTitle";
+            this.chkTitle.Size = new System.Drawing.Size(72, 16);
             this.chkTitle.Text = "显示标题";
             this.chkTitle.CheckedChanged += new System.EventHandler(this.chk_CheckedChanged);
             // 
