@@ -129,6 +129,17 @@ public class DialogTests : IClassFixture<MainWindow>
         Main("btnSet_Click");
         Type cfg = typeof(Form1).Assembly.GetType("BRIROVO.ResultScoreConfig");
         Assert.Equal(new object[] { 2, ScoreCountType.average }, new[] { cfg.GetField("Removescore").GetValue(null), cfg.GetField("ScoreCountType").GetValue(null) });
+        // Live network scores switched on here: the new network manager hands its scores on.
+        When<SetFrm>(s =>
+        {
+            C<TabControl>(s, "tabControl1").SelectedIndex = 6;
+            C<CheckBox>(s, "chkNetData").Checked = true; Set(s, "txtNetUrl", "127.0.0.1:1");
+            Click(s, "btnApply"); s.Close();
+        });
+        Main("btnSet_Click");
+        object ini = typeof(Form1).Assembly.GetType("BRIROVO.Program").GetField("sysIni").GetValue(null);
+        ini.GetType().GetMethod("SaveNetDataServerIP").Invoke(ini, new object[] { false, "" });
+        Assert.NotNull(C<NetData.NetDataManger>(F, "m_NetDataManger").m_AsynRevCOBJEvent);
     });
 
     // Export and import back; each score goes to the item its row names, in any order.

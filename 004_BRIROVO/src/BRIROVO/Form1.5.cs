@@ -255,6 +255,7 @@ namespace BRIROVO
 					m_NetDataManger = null;
 					m_NetDataManger = new NetDataManger(this);
 				}
+				m_NetDataManger.m_AsynRevCOBJEvent += new RallaVel.AsynRevCOBJEvent(AsynRevCOBJEventFunc);
 			}
 			else
 			{
