@@ -227,6 +227,31 @@ namespace BRIROVO.Tests
             });
         }
 
+        // Clock mode ([JISHIQI0] jstype=1): the clock face opens and pauses; reset closes it.
+        [Fact]
+        public void ClockCountdownPausesAndResetClosesIt()
+        {
+            OnUi(() =>
+            {
+                object ini = typeof(Form1).Assembly.GetType("BRIROVO.Program").GetField("sysIni").GetValue(null);
+                IniFiles files = (IniFiles)Get(ini, "iniFiles");
+                files.WriteInteger("JISHIQI0", "jstype", 1);
+                try
+                {
+                    ((TextBox)Get(main, "textBox1")).Text = "6";
+                    Click("btnStartOrStopJishi_Click");
+                    ClockFrmImpl clock = (ClockFrmImpl)Get(main, "daojishiClockFrmImpl");
+                    Assert.True(clock.IsShow());
+                    Click("button12_Click");
+                    Assert.False(((System.Windows.Forms.Timer)Get(main, "timer2")).Enabled);
+                    Click("button13_Click");
+                    Assert.False(clock.IsShow());
+                    Assert.Equal("计时开始", ((Button)Get(main, "btnStartOrStopJishi")).Text);
+                }
+                finally { files.WriteInteger("JISHIQI0", "jstype", 0); }
+            });
+        }
+
         [Fact]
         public void WallClockOpensAndCloses()
         {
