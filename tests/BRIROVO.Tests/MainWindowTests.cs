@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -33,6 +34,11 @@ namespace BRIROVO.Tests
                 "insert into huanjiemx (hjaid,id,mingcheng,removeMaxMinScoreCount,minscore,maxscore) select aid,1,'内容',1,0,10 from huanjie;" +
                 "insert into huanjiemx (hjaid,id,mingcheng,removeMaxMinScoreCount,minscore,maxscore) select aid,2,'表现',0,0,10 from huanjie;" +
                 "insert into pingwei (id,tid,mingcheng,pwclassid) values (1,11,'评委一',0),(2,12,'评委二',0),(3,13,'评委三',0);"));
+            // A CPW receiver on COM 5, alone.
+            object ini = typeof(Form1).Assembly.GetType("BRIROVO.Program").GetField("sysIni").GetValue(null);
+            ini.GetType().GetMethod("SaveDevtype").Invoke(ini, new object[] { Driver.Devtype.COM });
+            ini.GetType().GetMethod("SaveComms").Invoke(ini, new object[] { 5 });
+            ini.GetType().GetMethod("SaveComPortMaddUsed").Invoke(ini, new object[] { false });
         }
 
         // Each test runs its window on a thread of its own, as the program's UI thread.
@@ -122,15 +128,18 @@ namespace BRIROVO.Tests
             });
         }
 
-        static void Feed(Form1 f, int tid, params float[] scores)
+        // A CPW keypad's item scores, as the receiver stand-in on COM 5 takes them (feed.py cpwma):
+        // the POBJ head {size, class name[12], idx, from, ptype, pcmd 50}, tid, count, ten scores.
+        static void Feed(int tid, params float[] scores)
         {
-            CPWCMD_SORCEMA_OBJ o = new CPWCMD_SORCEMA_OBJ();
-            o.ptype = CPOBJTYPE.OT_CMDWIFIMANGE;
-            o.pcmd = CLIUPOBJMANCMD.MT_CMD_SORCEMAXIANGQING;
-            o.tid = tid;
-            o.sorcecount = scores.Length;
-            scores.CopyTo(o.fsorce, 0);
-            typeof(Form1).GetMethod("AsynRevCOBJEventFunc", Any).Invoke(f, new object[] { o });
+            byte[] d = new byte[80];
+            BitConverter.GetBytes(80).CopyTo(d, 0);
+            BitConverter.GetBytes(35).CopyTo(d, 24);
+            BitConverter.GetBytes(50).CopyTo(d, 28);
+            BitConverter.GetBytes(tid).CopyTo(d, 32);
+            BitConverter.GetBytes(scores.Length).CopyTo(d, 36);
+            for (int i = 0; i < scores.Length; i++) BitConverter.GetBytes(scores[i]).CopyTo(d, 40 + 4 * i);
+            using (UdpClient u = new UdpClient()) u.Send(d, d.Length, "127.0.0.1", 47005);
         }
 
         [Fact]
@@ -139,12 +148,14 @@ namespace BRIROVO.Tests
             OnUiThread(() =>
             {
                 Form1 f = Open();
+                Click(f, "btnConnect");
+                Assert.Equal("断开设备", Get<Button>(f, "btnConnect").Text);
                 Get<ComboBox>(f, "cbxDuixiang").SelectedIndex = 1;     // contestant 2
                 Assert.Equal(2, Get<ListBox>(f, "cbxHjmx_list").Items.Count);
                 Click(f, "btnBeginOrStopPingfen");
-                Feed(f, 11, 8, 7);
-                Feed(f, 12, 9, 6);
-                Feed(f, 13, 7, 50);   // 50 is outside the item's 0..10: refused
+                Feed(11, 8, 7);
+                Feed(12, 9, 6);
+                Feed(13, 7, 50);   // 50 is outside the item's 0..10: refused
                 RichTextBox log = Get<OperatorLog.ShowLogCtrl>(f, "m_qdXLog").richTextBox1;
                 Pump(() => Regex.Matches(log.Text, "pingfen tid=").Count == 3);
                 Click(f, "button18");
@@ -160,6 +171,11 @@ namespace BRIROVO.Tests
                     "select d.mx0, d.mx1 from duixiangDefenMx2 d join pingwei p on p.aid=d.pwaid join duixiang x on x.aid=d.dxaid where x.id=2 and p.tid=13").Rows[0];
                 Assert.Equal(7f, Convert.ToSingle(row["mx0"]));
                 Assert.Equal(0f, Convert.ToSingle(row["mx1"]));
+                // 清空分数 clears the totals with the stored rows.
+                Click(f, "button25");
+                Assert.Equal(0, dx.DuixiangZongfen);
+                Click(f, "btnConnect");
+                Assert.Equal("连接设备", Get<Button>(f, "btnConnect").Text);
                 f.Close();
             });
         }
