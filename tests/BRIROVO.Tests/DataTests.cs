@@ -158,6 +158,20 @@ namespace BRIROVO.Tests
             }
         }
 
+        // The max/min marks that flash leave out judges without a mark (a total of 0).
+        [Fact]
+        public void MaxAndMinMarksSkipJudgesWithoutAMark()
+        {
+            IdxFloatList marks = new IdxFloatList(new List<double> { 0, 8, 6 });
+            marks.Sort();
+            int[] idxs;
+            double[] values;
+            marks.GetMax(3, out idxs, out values, true);
+            Assert.Equal(new[] { 1, 2 }, idxs);
+            marks.GetMin(3, out idxs, out values, true);
+            Assert.Equal(new[] { 2, 1 }, idxs);
+        }
+
         // RF21x votes: one per keypad unless changes are allowed, kept across a restart; the count of
         // right answers becomes the chair judge's (lowest id) score.
         [Fact]
