@@ -126,6 +126,33 @@ namespace BRIROVO.Tests
             finally { peer.Kill(); IniCall("SaveNetDataServerIP", false, ""); }
         }
 
+        // 上传项目 posts the project named in [upproj] as XML; the server keeps it.
+        [Fact]
+        public void ProjectUploadPostsTheProjectXml()
+        {
+            int port = FreePort();
+            string dir = Path.Combine(Path.GetTempPath(), "webpeer" + port);
+            Process peer = Peer("web_peer.py", port + " " + dir);
+            var boxes = new System.Windows.Forms.Timer { Interval = 50 };
+            boxes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+            try
+            {
+                typeof(Form1).Assembly.GetType("BRIROVO.Program").GetMethod("ProgramInitLoad", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+                IniCall("SaveNetDataServerIP", false, "127.0.0.1:" + port);
+                Templet.IniFiles files = (Templet.IniFiles)Ini.GetType().GetField("iniFiles").GetValue(Ini);
+                files.WriteString("upproj", "pjbianhao", "P1");
+                files.WriteString("upproj", "pjname", "决赛");
+                files.WriteString("upproj", "pjzhubiaoti", "主标题");
+                Form1 main = new Form1();
+                boxes.Start();
+                typeof(Form1).GetMethod("btnUpProj_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
+                string xml = File.ReadAllText(Path.Combine(dir, "proj.xml"));
+                Assert.Contains("<bianhao>P1</bianhao>", xml);
+                Assert.Contains("<name>决赛</name>", xml);
+            }
+            finally { boxes.Dispose(); peer.Kill(); IniCall("SaveNetDataServerIP", false, ""); }
+        }
+
         // MediaUpfrm posts each picture; the row's message is the server's verdict.
         [Fact]
         public void MediaUploadPostsEachPicture()
