@@ -26,6 +26,7 @@ namespace BRIROVO.Tests
             // the SDK's folder, so the shipped FileZillaServer\ and race\NetAppData\ go there.
             string from = AppDomain.CurrentDomain.BaseDirectory, to = Application.StartupPath, xml = "FileZillaServer/FileZilla Server.xml";
             Directory.SetCurrentDirectory(from);
+            new FreshDatabase();
             Directory.CreateDirectory(Path.Combine(to, "race/NetAppData"));
             Directory.CreateDirectory(Path.Combine(to, "FileZillaServer"));
             if (Path.Combine(from, xml) != Path.Combine(to, xml))

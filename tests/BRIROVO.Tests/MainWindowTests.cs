@@ -23,6 +23,7 @@ namespace BRIROVO.Tests
 
         static MainWindowTests()
         {
+            new FreshDatabase();
             Assert.True((bool)typeof(Form1).Assembly.GetType("BRIROVO.Program").GetMethod("ProgramInitLoad", Any).Invoke(null, null));
             db = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N") + ".db");
             File.Copy(Sysconfig.Currentdbfull, db);

@@ -17,6 +17,8 @@ namespace BRIROVO.Tests
     // Against the peer scripts in stubs/.
     public class NetworkTests
     {
+        static NetworkTests() { new FreshDatabase(); }
+
         // Program.sysIni (internal): [NetData] enable/url in sys\Sys.inf.
         static object Ini => typeof(Form1).Assembly.GetType("BRIROVO.Program").GetField("sysIni").GetValue(null);
         static object IniCall(string m, params object[] a) => Ini.GetType().GetMethod(m).Invoke(Ini, a);
@@ -137,7 +139,6 @@ namespace BRIROVO.Tests
             boxes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
             try
             {
-                typeof(Form1).Assembly.GetType("BRIROVO.Program").GetMethod("ProgramInitLoad", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
                 IniCall("SaveNetDataServerIP", false, "127.0.0.1:" + port);
                 Templet.IniFiles files = (Templet.IniFiles)Ini.GetType().GetField("iniFiles").GetValue(Ini);
                 files.WriteString("upproj", "pjbianhao", "P1");
