@@ -475,6 +475,12 @@ namespace BRIROVO
 
         private void OnDBChange(string changeInfo)
         {
+            // 对象改变后重新载入对象列表和总评分表，同 Form1_Load
+            if (changeInfo != "duixiang")
+                return;
+            LoadDuixiangList();
+            this.allDuixaingDefen = new AllDuixaingDefen(this, DxTable.Rows.Count);
+            allDuixaingDefen.LoadFromDB(DxTable);
         }
         /// <summary>
         /// 

@@ -65,6 +65,15 @@ namespace BRIROVO
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // 编号和硬件编号不能与其他评委的重复（评委表按这两个号建映射）
+            foreach (DataRow dr in PingweiTab.GetDBTable().Rows)
+            {
+                if ((int)dr["aid"] != pingwei.aid && ((int)dr["id"] == numId.Value || (int)dr["tid"] == numTid.Value))
+                {
+                    MessageBox.Show((int)dr["id"] == numId.Value ? "评委编号有重复!" : "评委硬件编号有重复!", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
             pingwei.id = (int)numId.Value;
             pingwei.tid = (int)numTid.Value;
             pingwei.mingcheng = txtMingcheng.Text.Trim();

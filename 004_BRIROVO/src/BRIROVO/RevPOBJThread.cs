@@ -117,8 +117,8 @@ namespace BRIROVO
                 cont = cpobjList.Count;
             }
             // With nothing queued the message is posted at once. Otherwise the handle is kept and
-            // dxdfunc posts it once the queue is found empty. It is cleared after posting, so each
-            // request is sent only once.
+            // the message is posted once the last queued item has been stored. It is cleared after
+            // posting, so each request is sent only once.
             if (cont == 0 && hFinishMsg != IntPtr.Zero)
             {//没有需要处理的评委评分数据
                 Templet.WinApi.PostMessage(hFinishMsg, hFinishMsgId, finishMsgWParam, finishMsgLParam);
@@ -197,13 +197,18 @@ namespace BRIROVO
                     if (cpobjList.Count > 0)
                     {
                         itemdata = cpobjList[0];
-                        cpobjList.RemoveAt(0);
                     }
                 }
                 if (itemdata != null)
                 {
+                    // The item stays queued until it is stored, so SetFinishMsg counts it; once it
+                    // is gone the UI thread checks again whether the finish message is due.
                     SwitchDocpobj(itemdata);
-
+                    lock (cpobjList)
+                    {
+                        cpobjList.Remove(itemdata);
+                    }
+                    Form1.Sync.Post(delegate { SetFinishMsg(hFinishMsg, hFinishMsgId, finishMsgWParam, finishMsgLParam); }, null);
                 }
                 else if (bmcruning == false)
                 {//停止线程

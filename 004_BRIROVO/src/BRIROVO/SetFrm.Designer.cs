@@ -122,7 +122,7 @@ namespace BRIROVO
             this.cbxDevtype.Name = "cbxDevtype";
             this.cbxDevtype.Size = new System.Drawing.Size(120, 20);
             this.cbxDevtype.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbxDevtype.Items.AddRange(new object[] { "0 CPW", "1 RF218", "2 RF219", "3 QD08" });
+            this.cbxDevtype.Items.AddRange(new object[] { "0 CPW", "1 RF218", "2 RF219", "3 QD08", "4 QW200" });
             // 
             // label2
             // 

@@ -75,7 +75,18 @@ namespace BRIROVO.NetData
                     }
                     obj.ptype = RallaVel.prodef.PWHEAD;
                     obj.idx = pf.dxid;
-                    if (!m_closed && m_AsynRevCOBJEvent != null)
+                    if (m_closed)
+                        continue;
+                    // 下载全部时每组成绩存到它自己的环节和对象（对象按 idx 查找）
+                    if (sel == 0)
+                    {
+                        Huanjie hj = m_form1.FindHuanjieByID(pf.hjid);
+                        if (hj != null)
+                            RevPOBJThread.AddItem(new RevPOBJThreadItem(hj, obj));
+                        else
+                            Log("无此环节: 环节" + pf.hjid);
+                    }
+                    else if (m_AsynRevCOBJEvent != null)
                         m_AsynRevCOBJEvent(obj);
                 }
             });
