@@ -145,15 +145,6 @@ int Sndmidstruct(unsigned hmidsrv, void *p, int size)
     return !failed && (found || dest == 0xFFFFFFFFu);   /* a broadcast to no tablet is sent */
 }
 
-int Sndmidtostruct(unsigned hclient, void *p, int size)
-{
-    int c = (int)hclient - 1, ok = 0;
-    pthread_mutex_lock(&lock);
-    if (c >= 0 && c < MAXCLI && clis[c].used) ok = sendframe(clis[c].fd, p, size);
-    pthread_mutex_unlock(&lock);
-    return ok;
-}
-
 int ResponseLogin(unsigned hclient, void *login, void *result)
 {
     int c = (int)hclient - 1, ok = 0;

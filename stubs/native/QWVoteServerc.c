@@ -31,7 +31,6 @@ typedef struct qlink {
     int qn;
 } qlink;
 struct srv {
-    unsigned userdata;
     void *cb[9];
     qlink *l;
     int mode, seq;
@@ -200,12 +199,10 @@ static int command(void *h, int mode, u8 ack) {
 
 void *CreateQWServer(unsigned userdata) {
     srv *s = calloc(1, sizeof *s);
-    s->userdata = userdata;
     pthread_mutex_init(&s->mu, NULL);
     return s;
 }
 void DestoryQWServer(void *h) { if (h) { closelink(h); free(h); } }
-unsigned GetQWServerUserData(void *h) { return h ? ((srv *)h)->userdata : 0; }
 void Registercallback(void *h, int id, void *fn) { if (h && id >= 1 && id <= 8) ((srv *)h)->cb[id] = fn; }
 int OpenQWUDPServer(void *h, const char *srvIP, int srvPort, const char *gateIP, int gatePort) { return openlink(h, srvPort); }
 int OpenQWSerialServer(void *h, int port, int rate) {
@@ -265,13 +262,9 @@ int GetQwRegisterInfo(void *h, void *out) {
 
 /* Log (CLog.cs: the 4-argument QWLogWrite is the one called) */
 static FILE *logfile;
-static unsigned logmask = 0xFFFFFFFFu;
 void QWInitLog(const char *file) { if (!logfile && file) logfile = fopen(file, "a"); }
 void QWUnInitLog(void) { if (logfile) fclose(logfile); logfile = NULL; }
-void QWSetLogOutMask(unsigned m) { logmask = m; }
-unsigned QWGetLogOutMask(void) { return logmask; }
 void QWLogWrite(int bshow, unsigned mask, const char *title, const char *txt) {
-    if (!(mask & logmask)) return;
     if (logfile) { fprintf(logfile, "%s: %s\n", title, txt); fflush(logfile); }
     if (bshow) fprintf(stderr, "%s: %s\n", title, txt);
 }
