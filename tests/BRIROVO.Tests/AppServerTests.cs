@@ -26,6 +26,7 @@ namespace BRIROVO.Tests
             // the SDK's folder, so the shipped FileZillaServer\ and race\NetAppData\ go there.
             string from = AppDomain.CurrentDomain.BaseDirectory, to = Application.StartupPath, xml = "FileZillaServer/FileZilla Server.xml";
             Directory.SetCurrentDirectory(from);
+            File.Delete(Path.Combine(from, "services"));   // no file service yet: the APP server start installs it
             new FreshDatabase();
             Directory.CreateDirectory(Path.Combine(to, "race/NetAppData"));
             Directory.CreateDirectory(Path.Combine(to, "FileZillaServer"));
