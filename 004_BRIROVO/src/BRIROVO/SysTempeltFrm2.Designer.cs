@@ -636,6 +636,7 @@ namespace BRIROVO
             this.ClientSize = new System.Drawing.Size(1019, 572);
             this.Controls.Add(this.menuStrip1);
             this.Controls.Add(this.tempeltPanel);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "SysTempeltFrm2";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
