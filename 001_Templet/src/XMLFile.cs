@@ -26,7 +26,6 @@ namespace XMLClass
             }
             try
             {
-                doc.XmlResolver = null;
                 doc.Load(path);
             }
             catch (System.Exception)

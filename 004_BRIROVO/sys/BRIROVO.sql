@@ -1,5 +1,5 @@
 -- The program's database (SQLite, through the OLE DB stand-in): every table and column its SQL
--- uses. Common.Sysconfig.Load runs this file when the file named by [DB] file in Sys.inf is absent.
+-- uses. BRIROVO.Sysconfig.Load runs this file when the file named by [DB] file in Sys.inf is absent.
 -- INT reads back as Int32 and REAL as Single, as the code unboxes them; aid/classid are AutoNumbers.
 CREATE TABLE duixiang (
   aid INTEGER PRIMARY KEY AUTOINCREMENT, id INT NOT NULL DEFAULT 0, mingcheng TEXT, abstracts TEXT,

@@ -219,10 +219,10 @@ namespace BRIROVO.Tests
                 Click("btnStartOrStopJishi_Click");
                 DaoJishiFrm frm = (DaoJishiFrm)Get(Get(main, "daojishiFrmImpl"), "daojishiFrm0");
                 Assert.True(frm.Visible);
-                Assert.Equal("00:05", frm.TimeText);
+                Assert.Equal("00:05", Get(frm, "timeText"));
                 Assert.NotEqual(Get(main, "JsNomalColr"), Get(frm, "timeColor"));
                 for (int i = 0; i < 5; i++) Click("timer2_Tick");
-                Assert.Equal("00:00", frm.TimeText);
+                Assert.Equal("00:00", Get(frm, "timeText"));
                 Assert.Equal("计时开始", ((Button)Get(main, "btnStartOrStopJishi")).Text);
             });
         }

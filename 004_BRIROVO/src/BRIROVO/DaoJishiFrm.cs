@@ -19,11 +19,6 @@ namespace BRIROVO
             this.Icon = Form1.From1Icon;
         }
 
-        public string TimeText
-        {
-            get { return timeText; }
-        }
-
         public void SetValues(int seconds, Color clr)
         {
             timeText = string.Format("{0:00}:{1:00}", seconds / 60, seconds % 60);

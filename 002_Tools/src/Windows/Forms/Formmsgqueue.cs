@@ -4,7 +4,9 @@ using System.Windows.Forms;
 namespace Tools.Windows.Forms
 {
     /// <summary>
-    /// Cross-thread posts to a window: the message or move reaches the window later on its UI thread.
+    /// Stand-in for user32 message delivery (PostMessage, and SetWindowPos posted to the window's
+    /// thread), done through Templet.WinApi: a cross-thread post reaches the window later on its UI
+    /// thread.
     /// </summary>
     public static class Formmsgqueue
     {
