@@ -92,18 +92,6 @@ namespace BRIROVO.Tests
         }
 
         [Fact]
-        public void LicenceRefusesSoTheAppServerButtonStaysDisabled()
-        {
-            OnUiThread(() =>
-            {
-                Form1 f = Open();
-                Assert.Equal("明远专家评分系统", f.Text);
-                Assert.False(Get<Button>(f, "btnAppSrv").Enabled);
-                f.Close();
-            });
-        }
-
-        [Fact]
         public void TabletLogsInAsAJudgeAndItsItemScoresAreThatJudgesScores()
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);

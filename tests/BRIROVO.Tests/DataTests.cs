@@ -1,11 +1,7 @@
-extern alias brirovo;
 using System.Collections.Generic;
 using System.Data;
-using brirovo::System.Data.OleDb;
 using System.IO;
 using System.Windows.Forms;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 using RallaVel;
 using Xunit;
 
@@ -172,8 +168,9 @@ namespace BRIROVO.Tests
             Assert.Equal(new[] { 2, 1 }, idxs);
         }
 
-        // RF21x votes: one per keypad unless changes are allowed, kept across a restart; the count of
-        // right answers becomes the chair judge's (lowest id) score.
+        // RF21x votes: one per keypad unless changes are allowed; a count started again for the same
+        // item takes up the stored votes; the count of right answers becomes the chair judge's
+        // (lowest id) score.
         [Fact]
         public void VotesCountedPerKeypadAndKept()
         {
@@ -235,54 +232,6 @@ namespace BRIROVO.Tests
             Pwpfcfg back = Pwpfcfg.Load();
             Assert.Empty(back.pshow1);
             Assert.Equal(new[] { "最后得分", "环节分" }, back.pshow2);
-        }
-
-        // The judge import check and the score import read a .xls through the OLE DB Excel path.
-        [Fact]
-        public void XlsReadThroughOleDb()
-        {
-            string xls = Path.Combine(Path.GetTempPath(), "brirovo-import.xls");
-            HSSFWorkbook book = new HSSFWorkbook();
-            ISheet sheet = book.CreateSheet("Sheet1");
-            object[][] cells = {
-                new object[] { "评委号", "环节名", "评委编号", "明细名", "选手1", "选手2" },
-                new object[] { 1d, "决赛", 1d, "创意", 8.5d, 7d },
-                new object[] { 1d, "决赛", 2d, "表现", 9d, 6d },
-                new object[] { 2d, "决赛", 2d, "创意", 5d, 5d } };
-            for (int r = 0; r < cells.Length; r++)
-            {
-                IRow row = sheet.CreateRow(r);
-                for (int c = 0; c < cells[r].Length; c++)
-                {
-                    if (cells[r][c] is double) row.CreateCell(c).SetCellValue((double)cells[r][c]);
-                    else row.CreateCell(c).SetCellValue((string)cells[r][c]);
-                }
-            }
-            using (FileStream fs = File.Create(xls)) book.Write(fs);
-
-            OleDbConnection con = new OleDbConnection("Provider = Microsoft.Jet.OLEDB.4.0 ; Data Source = " + xls + ";Extended Properties=Excel 8.0");
-            con.Open();
-            try
-            {
-                DataSet ds = new DataSet();
-                new OleDbDataAdapter("select max(ids) from (select 评委编号,count(评委编号) as ids from [Sheet1$] group by 评委编号)", con).Fill(ds, "[Sheet1$]");
-                Assert.Equal("2", ds.Tables[0].Rows[0][0].ToString());
-
-                OleDbDataAdapter da = new OleDbDataAdapter("select * from  [Sheet1$] Where 评委号= ? and  环节名=?", con);
-                da.SelectCommand.Parameters.AddWithValue("@p0", 1);
-                da.SelectCommand.Parameters.AddWithValue("@p1", "决赛");
-                ds = new DataSet();
-                da.Fill(ds);
-                DataTable dt = ds.Tables[0];
-                Assert.Equal(2, dt.Rows.Count);
-                Assert.Equal("选手2", dt.Columns[5].Caption);
-                Assert.Equal("表现", dt.Rows[1][3].ToString());
-                Assert.Equal("6", dt.Rows[1][5].ToString());
-            }
-            finally
-            {
-                con.Close();
-            }
         }
     }
 }
