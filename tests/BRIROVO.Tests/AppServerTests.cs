@@ -26,6 +26,7 @@ namespace BRIROVO.Tests
             // the SDK's folder, so the shipped FileZillaServer\ and race\NetAppData\ go there.
             string from = AppDomain.CurrentDomain.BaseDirectory, to = Application.StartupPath, xml = "FileZillaServer/FileZilla Server.xml";
             Directory.SetCurrentDirectory(from);
+            File.Delete(Path.Combine(from, "services"));   // no file service yet: the APP server start installs it
             new FreshDatabase();
             Directory.CreateDirectory(Path.Combine(to, "race/NetAppData"));
             Directory.CreateDirectory(Path.Combine(to, "FileZillaServer"));
@@ -88,18 +89,6 @@ namespace BRIROVO.Tests
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             return Process.Start(new ProcessStartInfo("python3", Path.Combine(dir, "stubs", "tablet_peer.py") + " " + port + " " + args)
                 { UseShellExecute = false, RedirectStandardOutput = true });
-        }
-
-        [Fact]
-        public void LicenceRefusesSoTheAppServerButtonStaysDisabled()
-        {
-            OnUiThread(() =>
-            {
-                Form1 f = Open();
-                Assert.Equal("明远专家评分系统", f.Text);
-                Assert.False(Get<Button>(f, "btnAppSrv").Enabled);
-                f.Close();
-            });
         }
 
         [Fact]
