@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -179,6 +180,62 @@ namespace BRIROVO.Tests
                 Assert.Equal("连接设备", Get<Button>(f, "btnConnect").Text);
                 f.Close();
             });
+        }
+
+        // A UI-thread timer hands the first shown form of that type to act.
+        static void When(string type, Action<Form> act)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form w = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == type);
+                if (w != null) { t.Dispose(); act(w); }
+            };
+            t.Start();
+        }
+
+        // 按评委导出 writes 得分明细's 按评委 rows for judge 2, then for ALL, to the .xls chosen.
+        [Fact]
+        public void ExportByJudgeWritesTheJudgesRows()
+        {
+            Assert.True(DbHelperEx.ExeNonQuerySql(db, "insert into duixiangDefenMx2 (pwaid,dxaid,hjaid,mx0,mx1) " +
+                "select p.aid,x.aid,h.aid,p.id,p.id+5 from pingwei p, duixiang x, huanjie h where p.id<3 and x.id=1"));
+            string[] files = { Path.GetTempFileName() + ".xls", Path.GetTempFileName() + ".xls" };
+            OnUiThread(() =>
+            {
+                Form1 f = Open();
+                When("ExportByPingwweiFrmi", x =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        ((ExportByPingwweiFrmi)x).cbxDuixiang.SelectedIndex = 2 - 2 * i;   // judge 2, then ALL
+                        string file = files[i];
+                        When("DialogForm", d =>
+                        {
+                            object fd = d.GetType().GetField("owner", Any).GetValue(d);
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(fd)).Text = file;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(fd)).PerformClick();
+                        });
+                        When("MessageBoxForm", b => b.Close());
+                        ((Button)x.GetType().GetField("btnDuixiang", Any).GetValue(x)).PerformClick();
+                    }
+                    x.Close();
+                });
+                Click(f, "btnExportByPw");
+                f.Close();
+            });
+            DbHelperEx.ExeNonQuerySql(db, "delete from duixiangDefenMx2");
+            string[][] rows = files.Select(file =>
+            {
+                using (FileStream s = File.OpenRead(file))
+                {
+                    NPOI.SS.UserModel.ISheet sh = new NPOI.HSSF.UserModel.HSSFWorkbook(s).GetSheetAt(0);
+                    return Enumerable.Range(1, sh.LastRowNum).Select(r => string.Join(",", sh.GetRow(r).Cells.Select(c => c.ToString()))).ToArray();
+                }
+            }).ToArray();
+            Assert.Equal(new[] { "2,评委二,决赛,内容,2,0", "2,评委二,决赛,表现,7,0" }, rows[0]);
+            Assert.Equal(new[] { "1,评委一,决赛,内容,1,0", "1,评委一,决赛,表现,6,0" }.Concat(rows[0])
+                .Concat(new[] { "3,评委三,决赛,内容,0,0", "3,评委三,决赛,表现,0,0" }), rows[1]);
         }
     }
 }

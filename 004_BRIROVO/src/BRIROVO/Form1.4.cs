@@ -1309,6 +1309,15 @@ namespace BRIROVO
         }
 
         /// <summary>
+        /// 按评委导出
+        /// </summary>
+        private void btnExportByPw_Click(object sender, EventArgs e)
+        {
+            ExportByPingwweiFrmi frm = new ExportByPingwweiFrmi(this);
+            frm.ShowDialog(this);
+        }
+
+        /// <summary>
         /// winapi版明细
         /// </summary>
         private void button1_Click_1(object sender, EventArgs e)

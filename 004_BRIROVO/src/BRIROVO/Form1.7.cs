@@ -346,6 +346,22 @@ namespace BRIROVO
 
         private void btnDuixiang_Click(object sender, EventArgs e)
         {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "Excel|*.xls";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                // 得分明细's 按评委 page, unshown: round "全部" (every item), and the judge at this
+                // list's index, whose index 0 also stands for every judge.
+                DefenMxFrm2 dfmx2 = new DefenMxFrm2(form1);
+                DefenMxFrm2_pw pw = new DefenMxFrm2_pw(dfmx2);
+                pw.Init();
+                dfmx2.comboBox5.SelectedIndex = dfmx2.comboBox5.Items.Count - 1;
+                pw.comboBox5_selectchange();
+                dfmx2.cbxPwId.SelectedIndex = cbxDuixiang.SelectedIndex;
+                pw.FillListView();
+                DefenMxFrm2_pw.ListViewExportExcel(dialog.FileName, dfmx2, dfmx2.listView2);
+                dfmx2.Dispose();
+            }
         }
     }
 

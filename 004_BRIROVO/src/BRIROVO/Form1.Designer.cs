@@ -4,9 +4,10 @@ namespace BRIROVO
     {
         // 设计器生成的部分：控件字段与 components 在 Form1.cs 中声明，Dispose 在 Form1.6.cs 中；
         // 评分显示列表的绘制与选择事件由 InitializeComponent_Pwpf_control 挂接，APP 菜单项由 InitializeComponent_AppSrv 添加。
-        // midsrv_buttonSetHj_Click / midsrv_buttonSetDx_Click（Form1.2.cs）的按钮在 Form1.cs 中没有字段，在此声明。
+        // midsrv_buttonSetHj_Click / midsrv_buttonSetDx_Click（Form1.2.cs）与 btnExportByPw_Click（Form1.4.cs）的按钮在 Form1.cs 中没有字段，在此声明。
         private System.Windows.Forms.Button midsrv_buttonSetHj;
         private System.Windows.Forms.Button midsrv_buttonSetDx;
+        private System.Windows.Forms.Button btnExportByPw;
 
         #region Windows 窗体设计器生成的代码
 
@@ -95,6 +96,7 @@ namespace BRIROVO
             this.btnTempleSet = new System.Windows.Forms.Button();
             this.btnSet = new System.Windows.Forms.Button();
             this.button7 = new System.Windows.Forms.Button();
+            this.btnExportByPw = new System.Windows.Forms.Button();
             this.button1 = new System.Windows.Forms.Button();
             this.btnShowSysLog = new System.Windows.Forms.Button();
             this.button15 = new System.Windows.Forms.Button();
@@ -1009,9 +1011,19 @@ namespace BRIROVO
             this.button7.UseVisualStyleBackColor = true;
             this.button7.Click += new System.EventHandler(this.button7_Click);
             // 
+            // btnExportByPw
+            // 
+            this.btnExportByPw.Location = new System.Drawing.Point(992, 240);
+            this.btnExportByPw.Name = "btnExportByPw";
+            this.btnExportByPw.Size = new System.Drawing.Size(108, 28);
+            this.btnExportByPw.TabIndex = 32;
+            this.btnExportByPw.Text = "按评委导出";
+            this.btnExportByPw.UseVisualStyleBackColor = true;
+            this.btnExportByPw.Click += new System.EventHandler(this.btnExportByPw_Click);
+            // 
             // button1
             // 
-            this.button1.Location = new System.Drawing.Point(992, 240);
+            this.button1.Location = new System.Drawing.Point(992, 274);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(108, 28);
             this.button1.TabIndex = 14;
@@ -1021,7 +1033,7 @@ namespace BRIROVO
             // 
             // btnShowSysLog
             // 
-            this.btnShowSysLog.Location = new System.Drawing.Point(992, 274);
+            this.btnShowSysLog.Location = new System.Drawing.Point(992, 308);
             this.btnShowSysLog.Name = "btnShowSysLog";
             this.btnShowSysLog.Size = new System.Drawing.Size(108, 28);
             this.btnShowSysLog.TabIndex = 15;
@@ -1031,7 +1043,7 @@ namespace BRIROVO
             // 
             // button15
             // 
-            this.button15.Location = new System.Drawing.Point(992, 308);
+            this.button15.Location = new System.Drawing.Point(992, 342);
             this.button15.Name = "button15";
             this.button15.Size = new System.Drawing.Size(108, 28);
             this.button15.TabIndex = 16;
@@ -1172,7 +1184,7 @@ namespace BRIROVO
             // 
             // btnAppSrv
             // 
-            this.btnAppSrv.Location = new System.Drawing.Point(992, 342);
+            this.btnAppSrv.Location = new System.Drawing.Point(992, 376);
             this.btnAppSrv.Name = "btnAppSrv";
             this.btnAppSrv.Size = new System.Drawing.Size(108, 28);
             this.btnAppSrv.TabIndex = 30;
@@ -1216,6 +1228,7 @@ namespace BRIROVO
             this.Controls.Add(this.btnTempleSet);
             this.Controls.Add(this.btnSet);
             this.Controls.Add(this.button7);
+            this.Controls.Add(this.btnExportByPw);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.btnShowSysLog);
             this.Controls.Add(this.button15);
