@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using PPTcomcs.PPTcomclient;
+using PPTcomcs.PPTcomserver;
 using PPTcomcs.ZJPcmd;
 using Xunit;
 
@@ -80,6 +81,36 @@ namespace BRIROVO.Tests
                 ctrl.Disconn(); tab.Disconn();
             }
             finally { peer.Kill(); }
+        }
+
+        // The relay library's server half (PPTServer) and a PPTclientE: one packet each way; a second
+        // server cannot open the same port.
+        [Fact]
+        public void RelayServerAndClientExchangeOnePacketEachWay()
+        {
+            int port = FreePort();
+            var server = new PPTServer(); var srvQ = new BlockingCollection<Pack>();
+            server.ClientRevCallbackEvent = (PPTServer s, uint key, int cmd, int v, ref string cls, ref string json) => srvQ.Add(new Pack { cmd = cmd, cls = cls, from = key, json = json });
+            Assert.Equal(1, server.OpenSrv(port));
+            try
+            {
+                var cliQ = new BlockingCollection<Pack>();
+                PPTclientE cl = Client(port, "评委1", 1, cliQ);
+                Pack login = Next(srvQ);
+                Assert.Equal("login", login.cls);
+                Assert.Equal("评委1", JsonHelper.JsonDeserialize<LoginInfo>(login.json).m_loginId);
+                string cls = "HJPFINFO", json = "{\"DxNameBox\":\"张三\"}";
+                server.SendPackto(login.from, 5, 1, 1, ref cls, ref json);
+                Pack back = Next(cliQ);
+                Assert.Equal("HJPFINFO", back.cls); Assert.Equal(json, back.json);
+
+                var second = new PPTServer(); ErrorId? err = null;
+                second.ErrorCallbackEvent = (s, id, w, l) => err = id;
+                Assert.Equal(0, second.OpenSrv(port));
+                Assert.Equal(ErrorId.LISTEN_ERROR, err);
+                second.Dispose(); cl.Disconn();
+            }
+            finally { server.Dispose(); }
         }
 
         // NetDataManger reports round, contestant, start, stop; downloaded scores become score objects.
