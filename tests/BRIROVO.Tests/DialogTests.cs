@@ -11,7 +11,7 @@ using Xunit;
 
 namespace BRIROVO.Tests;
 
-// A judge, a round of two items, a contestant; Form1 on its own UI thread.
+// A judge, a round of two items, two contestants; Form1 on its own UI thread.
 public class MainWindow : FreshDatabase
 {
     public Form1 F;
@@ -24,6 +24,7 @@ public class MainWindow : FreshDatabase
         PwClass.Save(new PwClass { classname = "C1" });
         PingweiTab.Save(new Pingwei { id = 1, tid = 11, mingcheng = "P1" });
         DuixiangTab.Save(new Duixiang { id = 1, mingcheng = "D1" });
+        DuixiangTab.Save(new Duixiang { id = 2, mingcheng = "D2" });
         var ready = new ManualResetEvent(false);
         var ui = new Thread(() => { F = new Form1(); F.Load += (s, e) => ready.Set(); Application.Run(F); }) { IsBackground = true };
         ui.Start();
@@ -52,7 +53,7 @@ public class DialogTests : IClassFixture<MainWindow>
         t.Start();
     }
     static void Box(Action<Form> act) => When<Form>(act, f => f.GetType().Name == "MessageBoxForm");
-    static bool Wait(Func<bool> c) { for (int i = 0; i < 100 && !c(); i++) { Application.DoEvents(); Thread.Sleep(50); } return c(); }
+    static bool Wait(Func<bool> c) { for (int i = 0; i < 1000 && !c(); i++) { Application.DoEvents(); Thread.Sleep(5); } return c(); }
     double Score(int mx) => F.AllDuixaingDefen.Items[0].GetHPScore(0).GetScore(mx, 0);
     static string Xls(params string[] rows)
     {
@@ -74,6 +75,8 @@ public class DialogTests : IClassFixture<MainWindow>
         When<DuixiangMangerFrm>(d => { Set(d, "txtMingcheng", "A"); Click(d, "btnAdd"); d.Close(); });
         Main("btnDuixiang_Click");
         Assert.Single(DuixiangTab.GetDBTableFormDB().Select("mingcheng='A'"));
+        // The main window's list and totals follow at once.
+        Assert.NotNull(F.AllDuixaingDefen.FindBydxaid((int)F.DxTable.Select("mingcheng='A'").Single()["aid"]));
     });
 
     // Deleting an item unlinks its judge classes (grid column id, not hjaid).
@@ -101,11 +104,13 @@ public class DialogTests : IClassFixture<MainWindow>
     public void JudgeManagerAddsClassJudgeAndImports() => UI(() =>
     {
         string xls = Xls("评委编号,硬件编号,名称", "21,121,B", "22,122,C");
-        object n = null;
+        object n = null, refused = null;
         When<PingweiMangerFrm>(m =>
         {
             When<PwClassMagrFrm>(c => { Set(c, "txtClassname", "C2"); Click(c, "btnAdd"); c.Close(); });
             Click(m, "button1");
+            When<PingweiFrm>(p => { Set(p, "numTid", 11); Box(b => { refused = b.Text; b.Close(); }); Click(p, "btnOK"); p.Close(); });
+            Click(m, "btnAdd");   // keypad 11 is P1's: refused
             When<PingweiFrm>(p => { Set(p, "numTid", 66); ComboBox k = C<ComboBox>(p, "cbxPwclass"); k.SelectedIndex = k.Items.Count - 1; Click(p, "btnOK"); });
             Click(m, "btnAdd");
             n = Call(m, "ImportExcel", xls); m.Close();
@@ -114,6 +119,8 @@ public class DialogTests : IClassFixture<MainWindow>
         object classid = PwClass.GetPwClassList().Single(c => c.classname == "C2").classid;
         var t = PingweiTab.GetDBTable(true);
         var pw = t.Select("tid=66")[0];
+        Assert.Equal("错误", refused);
+        Assert.Single(t.Select("tid=11"));
         Assert.Equal(new[] { classid, classid, 2, "C" }, new[] { pw["classid"], PwMapClass.GetPwClassid((int)pw["id"]), n, t.Select("tid=122")[0]["mingcheng"] });
     });
 
@@ -140,6 +147,13 @@ public class DialogTests : IClassFixture<MainWindow>
         object ini = typeof(Form1).Assembly.GetType("BRIROVO.Program").GetField("sysIni").GetValue(null);
         ini.GetType().GetMethod("SaveNetDataServerIP").Invoke(ini, new object[] { false, "" });
         Assert.NotNull(C<NetData.NetDataManger>(F, "m_NetDataManger").m_AsynRevCOBJEvent);
+        // A QW200 device type (4) shows on the 硬件 page and is saved back as 4.
+        object devtype = Call(ini, "GetDevtype");
+        Call(ini, "SaveDevtype", Driver.Devtype.QWNet);
+        When<SetFrm>(s => { Click(s, "btnApply"); s.Close(); });
+        Main("btnSet_Click");
+        Assert.Equal(Driver.Devtype.QWNet, Call(ini, "GetDevtype"));
+        Call(ini, "SaveDevtype", devtype);
     });
 
     // Export and import back; each score goes to the item its row names, in any order.
@@ -148,22 +162,24 @@ public class DialogTests : IClassFixture<MainWindow>
     {
         Main("button7_Click");
         var d = Open<DefenMxFrm2>();
+        // The list is filled when the finish message comes, after the last queued score is stored.
+        Func<bool> shows9 = () => d.lvDfByDx.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Any(x => x.Text.StartsWith("9."));
         string file = Path.GetTempFileName() + ".xls";
-        foreach (string xls in new[] { Xls("评委号,评委名,环节名,环节明细,选手1", "1,P1,初赛,表达,7", "1,P1,初赛,内容,9"), file })
+        foreach (string xls in new[] { Xls("评委号,评委名,环节名,环节明细,选手1,选手2", "1,P1,初赛,表达,7,7", "1,P1,初赛,内容,9,9"), file })
         {
             bool done = false;
             Box(b => { done = true; b.Close(); });
             Call(C<object>(d, "pw"), "PWImportExcelfile", xls);
-            Assert.True(Wait(() => done) && Score(0) == 9 && Score(1) == 7);
+            Assert.True(Wait(() => done) && Score(0) == 9 && Score(1) == 7 && shows9());
             d.comboBox4.SelectedIndex = d.comboBox4.Items.Count - 1;
             Box(b => b.Close());
             Call(C<object>(d, "pw"), "ListViewExportExcel", file, d, d.listView2);
         }
-        d.comboBox1.SelectedIndex = 1;
+        d.comboBox1.SelectedIndex = 0;   // every contestant
         d.comboBox3.SelectedIndex = d.comboBox3.Items.Count - 1;
         Box(b => b.DialogResult = DialogResult.Yes);
         Click(d, "btnClear");
-        Assert.True(Wait(() => Score(0) == 0 && Score(1) == 0));
+        Assert.True(Wait(() => Score(0) == 0 && Score(1) == 0 && !shows9()));
         d.Close();
     });
 

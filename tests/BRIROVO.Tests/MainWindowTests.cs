@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -11,6 +12,7 @@ using System.Windows.Forms;
 using Common;
 using RallaVel;
 using Xunit;
+using static BRIROVO.Tests.Peers;
 
 namespace BRIROVO.Tests
 {
@@ -236,6 +238,35 @@ namespace BRIROVO.Tests
             Assert.Equal(new[] { "2,评委二,决赛,内容,2,0", "2,评委二,决赛,表现,7,0" }, rows[0]);
             Assert.Equal(new[] { "1,评委一,决赛,内容,1,0", "1,评委一,决赛,表现,6,0" }.Concat(rows[0])
                 .Concat(new[] { "3,评委三,决赛,内容,0,0", "3,评委三,决赛,表现,0,0" }), rows[1]);
+        }
+
+        // 下载全部评分 with contestant 2 selected: each downloaded set is stored for its own contestant.
+        [Fact]
+        public void DownloadAllStoresEachSetForItsOwnContestant()
+        {
+            int port = FreePort();
+            Process peer = Peer("web_peer.py", port + " " + Path.Combine(Path.GetTempPath(), "webpeer" + port));
+            try
+            {
+                IniCall("SaveNetDataServerIP", true, "127.0.0.1:" + port);
+                using (WebClient wc = new WebClient())
+                {
+                    wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                    wc.UploadString((string)IniCall("GetUpProjUrl"), "requestType=8&pwid=1&dxid=1&hjid=1&score=9,9.5");
+                    wc.UploadString((string)IniCall("GetUpProjUrl"), "requestType=8&pwid=2&dxid=2&hjid=1&score=5,6");
+                }
+                string sql = "select x.id as dx, p.id as pw, d.mx0, d.mx1 from duixiangDefenMx2 d join pingwei p on p.aid=d.pwaid join duixiang x on x.aid=d.dxaid where d.mx0>0 order by x.id";
+                OnUiThread(() =>
+                {
+                    Form1 f = Open();
+                    Get<ComboBox>(f, "cbxDuixiang").SelectedIndex = 1;
+                    Click(f, "button32");
+                    Pump(() => DbHelperEx.GetDataTable(db, sql).Rows.Count == 2);
+                    f.Close();
+                });
+                Assert.Equal(new[] { "1,1,9,9.5", "2,2,5,6" }, DbHelperEx.GetDataTable(db, sql).Rows.Cast<System.Data.DataRow>().Select(r => string.Join(",", r.ItemArray)));
+            }
+            finally { peer.Kill(); IniCall("SaveNetDataServerIP", false, ""); DbHelperEx.ExeNonQuerySql(db, "delete from duixiangDefenMx2"); }
         }
     }
 }

@@ -12,20 +12,19 @@ using PPTcomcs.PPTcomclient;
 using PPTcomcs.PPTcomserver;
 using PPTcomcs.ZJPcmd;
 using Xunit;
+using static BRIROVO.Tests.Peers;
 
 namespace BRIROVO.Tests
 {
-    // Against the peer scripts in stubs/.
-    public class NetworkTests
+    // The peer scripts in stubs/, and the settings that point the program at them.
+    static class Peers
     {
-        static NetworkTests() { new FreshDatabase(); }
-
         // Program.sysIni (internal): [NetData] enable/url in sys\Sys.inf.
-        static object Ini => typeof(Form1).Assembly.GetType("BRIROVO.Program").GetField("sysIni").GetValue(null);
-        static object IniCall(string m, params object[] a) => Ini.GetType().GetMethod(m).Invoke(Ini, a);
-        static int FreePort() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; }
+        internal static object Ini => typeof(Form1).Assembly.GetType("BRIROVO.Program").GetField("sysIni").GetValue(null);
+        internal static object IniCall(string m, params object[] a) => Ini.GetType().GetMethod(m).Invoke(Ini, a);
+        internal static int FreePort() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; }
 
-        static Process Peer(string script, string args)
+        internal static Process Peer(string script, string args)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", script))) dir = Path.GetDirectoryName(dir);
@@ -33,6 +32,12 @@ namespace BRIROVO.Tests
             p.StandardOutput.ReadLine(); // listening
             return p;
         }
+    }
+
+    // Against the peer scripts in stubs/.
+    public class NetworkTests
+    {
+        static NetworkTests() { new FreshDatabase(); }
 
         class Pack { public int cmd; public string cls; public uint from; public Prtheadtype pt; public string json; }
 
