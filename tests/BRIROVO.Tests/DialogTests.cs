@@ -52,6 +52,13 @@ public class DialogTests : IClassFixture<MainWindow>
         t.Start();
     }
     static void Box(Action<Form> act) => When<Form>(act, f => f.GetType().Name == "MessageBoxForm");
+    // A shipped folder put beside the program, as installed (the test host's StartupPath is the SDK's folder).
+    static void Shipped(string dir)
+    {
+        string to = Directory.CreateDirectory(Path.Combine(Application.StartupPath, dir)).FullName;
+        foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dir)))
+            File.Copy(f, Path.Combine(to, Path.GetFileName(f)), true);
+    }
     static bool Wait(Func<bool> c) { for (int i = 0; i < 100 && !c(); i++) { Application.DoEvents(); Thread.Sleep(50); } return c(); }
     double Score(int mx) => F.AllDuixaingDefen.Items[0].GetHPScore(0).GetScore(mx, 0);
     static string Xls(params string[] rows)
@@ -201,7 +208,7 @@ public class DialogTests : IClassFixture<MainWindow>
     [Fact]
     public void GatewayConnectsAndDisconnects() => UI(() =>
     {
-        File.WriteAllText(Directory.CreateDirectory(Path.Combine(Application.StartupPath, "qwini")).FullName + "/gate1.ini", "");
+        Shipped("qwini");
         Button b = new Button { Tag = "1", Text = "连接网关1" };
         When<JSPr.Lijie.NetDevSetFrm>(s => { Set(s, "numSrvport", 47311); Click(s, "btnOK"); });
         Main("btnConnectNetDev_Click", b);
