@@ -217,6 +217,16 @@ public class DialogTests : IClassFixture<MainWindow>
         Assert.True(Wait(() => b.Text == "连接网关1"));
     });
 
+    // APP评分项目 saves into the shipped sys\netapp, and the dialog reads it back.
+    [Fact]
+    public void AppProjectTitlesSave() => UI(() =>
+    {
+        Shipped("sys/netapp");
+        When<netApp.PCMD_ZJPF_PROJECT_CONTEXT_CLASS_setfrm>(d => { Set(d, "txtMainTitle", "大赛"); Click(d, "btnOK"); });
+        Main("button34_Click_2");
+        Assert.Equal("大赛", new netApp.PCMD_ZJPF_PROJECT_CONTEXT_CLASS_setfrm().m_brirovo.MainTitleBox);
+    });
+
     [Fact]
     public void KeypadDownloadListsReplies() => UI(() =>
     {

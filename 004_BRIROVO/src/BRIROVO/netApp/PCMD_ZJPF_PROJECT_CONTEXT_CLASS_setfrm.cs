@@ -39,6 +39,7 @@ namespace BRIROVO.netApp
             if (!xml.SerializeXMLFile<PCMD_ZJPF_PROJECT_CONTEXT_CLASS>(m_brirovo, "UTF-8", xmlfile))
             {
                 MessageBox.Show("保存失败!\r\n" + xml.ErrorInfo);
+                return;
             }
             this.DialogResult = DialogResult.OK;
             this.Close();
