@@ -149,6 +149,25 @@ public class DialogTests : IClassFixture<MainWindow>
         Assert.NotNull(C<NetData.NetDataManger>(F, "m_NetDataManger").m_AsynRevCOBJEvent);
     });
 
+    // 比赛信息 sets the files the PPT buttons open ([tabBSXX] in Sys.inf) and shows them again.
+    [Fact]
+    public void MatchInfoPageSetsPptFiles() => UI(() =>
+    {
+        string[] keys = { "txbGuiZhe", "txbXSJJ", "txbPWJJ", "txbZTbj", "txbMeiTiGuangGao" }, back = null;
+        When<SetFrm>(s =>
+        {
+            C<TabControl>(s, "tabControl1").SelectedIndex = 7;
+            foreach (string k in keys) Set(s, k, "/tmp/" + k + ".pptx");
+            Click(s, "btnApply"); s.Close();
+        });
+        Main("btnSet_Click");
+        When<SetFrm>(s => { back = keys.Select(k => C<TextBox>(s, k).Text).ToArray(); s.Close(); });
+        Main("btnSet_Click");
+        IniFiles ini = C<IniFiles>(typeof(Form1).Assembly.GetType("BRIROVO.Program").GetField("sysIni").GetValue(null), "iniFiles");
+        Assert.Equal(keys.Select(k => "/tmp/" + k + ".pptx"), keys.Select(k => ini.ReadString("tabBSXX", k, "")));
+        Assert.Equal(keys.Select(k => "/tmp/" + k + ".pptx"), back);
+    });
+
     // Export and import back; each score goes to the item its row names, in any order.
     [Fact]
     public void ScoreDetailsImportExportAndClear() => UI(() =>

@@ -25,6 +25,7 @@ namespace BRIROVO
             this.tabPage5 = new System.Windows.Forms.TabPage();
             this.tabPage6 = new System.Windows.Forms.TabPage();
             this.tabPage7 = new System.Windows.Forms.TabPage();
+            this.tabBSXX = new System.Windows.Forms.TabPage();
             this.label1 = new System.Windows.Forms.Label();
             this.cbxDevtype = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
@@ -78,6 +79,21 @@ namespace BRIROVO
             this.chkNetData = new System.Windows.Forms.CheckBox();
             this.label20 = new System.Windows.Forms.Label();
             this.txtNetUrl = new System.Windows.Forms.TextBox();
+            this.lblGuiZhe = new System.Windows.Forms.Label();
+            this.txbGuiZhe = new System.Windows.Forms.TextBox();
+            this.btnGuiZhe = new System.Windows.Forms.Button();
+            this.lblXSJJ = new System.Windows.Forms.Label();
+            this.txbXSJJ = new System.Windows.Forms.TextBox();
+            this.btnXSJJ = new System.Windows.Forms.Button();
+            this.lblPWJJ = new System.Windows.Forms.Label();
+            this.txbPWJJ = new System.Windows.Forms.TextBox();
+            this.btnPWJJ = new System.Windows.Forms.Button();
+            this.lblZTbj = new System.Windows.Forms.Label();
+            this.txbZTbj = new System.Windows.Forms.TextBox();
+            this.btnZTbj = new System.Windows.Forms.Button();
+            this.lblMeiTiGuangGao = new System.Windows.Forms.Label();
+            this.txbMeiTiGuangGao = new System.Windows.Forms.TextBox();
+            this.btnMeiTiGuangGao = new System.Windows.Forms.Button();
             this.btnApply = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.colTplName = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -96,7 +112,7 @@ namespace BRIROVO
             // 
             // tabControl1
             // 
-            this.tabControl1.Controls.AddRange(new System.Windows.Forms.Control[] { this.tabPage1, this.tabPage2, this.tabPage3, this.tabPage4, this.tabPage5, this.tabPage6, this.tabPage7 });
+            this.tabControl1.Controls.AddRange(new System.Windows.Forms.Control[] { this.tabPage1, this.tabPage2, this.tabPage3, this.tabPage4, this.tabPage5, this.tabPage6, this.tabPage7, this.tabBSXX });
             this.tabControl1.Location = new System.Drawing.Point(8, 8);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
@@ -526,6 +542,128 @@ namespace BRIROVO
             this.txtNetUrl.Name = "txtNetUrl";
             this.txtNetUrl.Size = new System.Drawing.Size(250, 21);
             // 
+            // tabBSXX
+            // 
+            this.tabBSXX.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblGuiZhe, this.txbGuiZhe, this.btnGuiZhe, this.lblXSJJ, this.txbXSJJ, this.btnXSJJ, this.lblPWJJ, this.txbPWJJ, this.btnPWJJ, this.lblZTbj, this.txbZTbj, this.btnZTbj, this.lblMeiTiGuangGao, this.txbMeiTiGuangGao, this.btnMeiTiGuangGao});
+            this.tabBSXX.Name = "tabBSXX";
+            this.tabBSXX.Text = "比赛信息";
+            // 
+            // lblGuiZhe
+            // 
+            this.lblGuiZhe.Location = new System.Drawing.Point(15, 18);
+            this.lblGuiZhe.Name = "lblGuiZhe";
+            this.lblGuiZhe.AutoSize = true;
+            this.lblGuiZhe.Text = "比赛规则";
+            // 
+            // txbGuiZhe
+            // 
+            this.txbGuiZhe.Location = new System.Drawing.Point(110, 15);
+            this.txbGuiZhe.Name = "txbGuiZhe";
+            this.txbGuiZhe.Size = new System.Drawing.Size(290, 21);
+            // 
+            // btnGuiZhe
+            // 
+            this.btnGuiZhe.Location = new System.Drawing.Point(405, 14);
+            this.btnGuiZhe.Name = "btnGuiZhe";
+            this.btnGuiZhe.Size = new System.Drawing.Size(40, 23);
+            this.btnGuiZhe.Tag = "txbGuiZhe";
+            this.btnGuiZhe.Text = "...";
+            this.btnGuiZhe.UseVisualStyleBackColor = true;
+            this.btnGuiZhe.Click += new System.EventHandler(this.btnBSXX_Click);
+            // 
+            // lblXSJJ
+            // 
+            this.lblXSJJ.Location = new System.Drawing.Point(15, 48);
+            this.lblXSJJ.Name = "lblXSJJ";
+            this.lblXSJJ.AutoSize = true;
+            this.lblXSJJ.Text = "选手简介";
+            // 
+            // txbXSJJ
+            // 
+            this.txbXSJJ.Location = new System.Drawing.Point(110, 45);
+            this.txbXSJJ.Name = "txbXSJJ";
+            this.txbXSJJ.Size = new System.Drawing.Size(290, 21);
+            // 
+            // btnXSJJ
+            // 
+            this.btnXSJJ.Location = new System.Drawing.Point(405, 44);
+            this.btnXSJJ.Name = "btnXSJJ";
+            this.btnXSJJ.Size = new System.Drawing.Size(40, 23);
+            this.btnXSJJ.Tag = "txbXSJJ";
+            this.btnXSJJ.Text = "...";
+            this.btnXSJJ.UseVisualStyleBackColor = true;
+            this.btnXSJJ.Click += new System.EventHandler(this.btnBSXX_Click);
+            // 
+            // lblPWJJ
+            // 
+            this.lblPWJJ.Location = new System.Drawing.Point(15, 78);
+            this.lblPWJJ.Name = "lblPWJJ";
+            this.lblPWJJ.AutoSize = true;
+            this.lblPWJJ.Text = "评委简介";
+            // 
+            // txbPWJJ
+            // 
+            this.txbPWJJ.Location = new System.Drawing.Point(110, 75);
+            this.txbPWJJ.Name = "txbPWJJ";
+            this.txbPWJJ.Size = new System.Drawing.Size(290, 21);
+            // 
+            // btnPWJJ
+            // 
+            this.btnPWJJ.Location = new System.Drawing.Point(405, 74);
+            this.btnPWJJ.Name = "btnPWJJ";
+            this.btnPWJJ.Size = new System.Drawing.Size(40, 23);
+            this.btnPWJJ.Tag = "txbPWJJ";
+            this.btnPWJJ.Text = "...";
+            this.btnPWJJ.UseVisualStyleBackColor = true;
+            this.btnPWJJ.Click += new System.EventHandler(this.btnBSXX_Click);
+            // 
+            // lblZTbj
+            // 
+            this.lblZTbj.Location = new System.Drawing.Point(15, 108);
+            this.lblZTbj.Name = "lblZTbj";
+            this.lblZTbj.AutoSize = true;
+            this.lblZTbj.Text = "主题背景";
+            // 
+            // txbZTbj
+            // 
+            this.txbZTbj.Location = new System.Drawing.Point(110, 105);
+            this.txbZTbj.Name = "txbZTbj";
+            this.txbZTbj.Size = new System.Drawing.Size(290, 21);
+            // 
+            // btnZTbj
+            // 
+            this.btnZTbj.Location = new System.Drawing.Point(405, 104);
+            this.btnZTbj.Name = "btnZTbj";
+            this.btnZTbj.Size = new System.Drawing.Size(40, 23);
+            this.btnZTbj.Tag = "txbZTbj";
+            this.btnZTbj.Text = "...";
+            this.btnZTbj.UseVisualStyleBackColor = true;
+            this.btnZTbj.Click += new System.EventHandler(this.btnBSXX_Click);
+            // 
+            // lblMeiTiGuangGao
+            // 
+            this.lblMeiTiGuangGao.Location = new System.Drawing.Point(15, 138);
+            this.lblMeiTiGuangGao.Name = "lblMeiTiGuangGao";
+            this.lblMeiTiGuangGao.AutoSize = true;
+            this.lblMeiTiGuangGao.Text = "媒体广告";
+            // 
+            // txbMeiTiGuangGao
+            // 
+            this.txbMeiTiGuangGao.Location = new System.Drawing.Point(110, 135);
+            this.txbMeiTiGuangGao.Name = "txbMeiTiGuangGao";
+            this.txbMeiTiGuangGao.Size = new System.Drawing.Size(290, 21);
+            // 
+            // btnMeiTiGuangGao
+            // 
+            this.btnMeiTiGuangGao.Location = new System.Drawing.Point(405, 134);
+            this.btnMeiTiGuangGao.Name = "btnMeiTiGuangGao";
+            this.btnMeiTiGuangGao.Size = new System.Drawing.Size(40, 23);
+            this.btnMeiTiGuangGao.Tag = "txbMeiTiGuangGao";
+            this.btnMeiTiGuangGao.Text = "...";
+            this.btnMeiTiGuangGao.UseVisualStyleBackColor = true;
+            this.btnMeiTiGuangGao.Click += new System.EventHandler(this.btnBSXX_Click);
+            // 
             // colTplName
             // 
             this.colTplName.HeaderText = "模板";
@@ -594,6 +732,7 @@ namespace BRIROVO
         private System.Windows.Forms.TabPage tabPage5;
         private System.Windows.Forms.TabPage tabPage6;
         private System.Windows.Forms.TabPage tabPage7;
+        private System.Windows.Forms.TabPage tabBSXX;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox cbxDevtype;
         private System.Windows.Forms.Label label2;
@@ -647,6 +786,21 @@ namespace BRIROVO
         private System.Windows.Forms.CheckBox chkNetData;
         private System.Windows.Forms.Label label20;
         private System.Windows.Forms.TextBox txtNetUrl;
+        private System.Windows.Forms.Label lblGuiZhe;
+        private System.Windows.Forms.TextBox txbGuiZhe;
+        private System.Windows.Forms.Button btnGuiZhe;
+        private System.Windows.Forms.Label lblXSJJ;
+        private System.Windows.Forms.TextBox txbXSJJ;
+        private System.Windows.Forms.Button btnXSJJ;
+        private System.Windows.Forms.Label lblPWJJ;
+        private System.Windows.Forms.TextBox txbPWJJ;
+        private System.Windows.Forms.Button btnPWJJ;
+        private System.Windows.Forms.Label lblZTbj;
+        private System.Windows.Forms.TextBox txbZTbj;
+        private System.Windows.Forms.Button btnZTbj;
+        private System.Windows.Forms.Label lblMeiTiGuangGao;
+        private System.Windows.Forms.TextBox txbMeiTiGuangGao;
+        private System.Windows.Forms.Button btnMeiTiGuangGao;
         private System.Windows.Forms.Button btnApply;
         private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.DataGridViewTextBoxColumn colTplName;

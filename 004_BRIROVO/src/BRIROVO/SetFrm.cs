@@ -9,7 +9,8 @@ namespace BRIROVO
 {
     /// <summary>
     /// 系统设置。每页的“应用”把该页写入 sys\Sys.inf 并以该页的 emSetTab 通知主窗口重新加载；
-    /// 网络数据页由主窗口在对话框关闭后处理。对话框打开期间设备数据经 IDriverRev 显示在硬件页（按键测试）。
+    /// 网络数据页由主窗口在对话框关闭后处理；比赛信息页的文件由主窗口的 PPT 按钮每次点击时读取。
+    /// 对话框打开期间设备数据经 IDriverRev 显示在硬件页（按键测试）。
     /// </summary>
     public partial class SetFrm : Form, IDriverRev
     {
@@ -82,6 +83,20 @@ namespace BRIROVO
             // 网络数据
             chkNetData.Checked = ini.IsRevNetData();
             txtNetUrl.Text = ini.GetNetDataServerIP();
+            // 比赛信息：主窗口 PPT 按钮打开的文件
+            txbGuiZhe.Text = ini.iniFiles.ReadString("tabBSXX", "txbGuiZhe", "");
+            txbXSJJ.Text = ini.iniFiles.ReadString("tabBSXX", "txbXSJJ", "");
+            txbPWJJ.Text = ini.iniFiles.ReadString("tabBSXX", "txbPWJJ", "");
+            txbZTbj.Text = ini.iniFiles.ReadString("tabBSXX", "txbZTbj", "");
+            txbMeiTiGuangGao.Text = ini.iniFiles.ReadString("tabBSXX", "txbMeiTiGuangGao", "");
+        }
+
+        private void btnBSXX_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "PPT|*.ppt;*.pptx;*.pps;*.ppsx|所有文件|*.*";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+                tabBSXX.Controls[(string)((Button)sender).Tag].Text = dialog.FileName;
         }
 
         private void AddTplRow(string name, string section, string ident, string deffile)
@@ -190,6 +205,13 @@ namespace BRIROVO
                     ini.PingWeiScoreDotCount = (int)numPwDot.Value;
                     ini.pingWeiScoreDotCountFormat = null;
                     break;
+                case 7:
+                    ini.iniFiles.WriteString("tabBSXX", "txbGuiZhe", txbGuiZhe.Text);
+                    ini.iniFiles.WriteString("tabBSXX", "txbXSJJ", txbXSJJ.Text);
+                    ini.iniFiles.WriteString("tabBSXX", "txbPWJJ", txbPWJJ.Text);
+                    ini.iniFiles.WriteString("tabBSXX", "txbZTbj", txbZTbj.Text);
+                    ini.iniFiles.WriteString("tabBSXX", "txbMeiTiGuangGao", txbMeiTiGuangGao.Text);
+                    return;
                 default:
                     ini.SaveNetDataServerIP(chkNetData.Checked, txtNetUrl.Text.Trim());
                     return;
