@@ -171,6 +171,16 @@ namespace BRIROVO.Tests
             Assert.Equal(new SizeF(800, 600), p.MeasureString(new TempeltItemtxt(p)));
         }
 
+        // The shipped templates' items move in the editor (its arrow keys and mouse need EnableMoving).
+        [Fact]
+        public void ShippedTemplateItemsMove()
+        {
+            TempeltPanel p = new TempeltPanel();
+            Assert.True(p.LoasAs(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "sys", "tpl", "race1.tpl")));
+            Assert.True(p.FindTempeltItem("评委1评分").EnableMoving);
+            Assert.True(p.FindTempeltItem("评委1评分").FindChiled("明细分1").EnableMoving);
+        }
+
         // A background named relative to sys\syspicture (as .tpl files store it) is drawn.
         [Fact]
         public void BackgroundNamedUnderSyspictureDraws()
