@@ -251,9 +251,9 @@ namespace Templet
             }
             GraphicsState state = grfx.Save();
              // 0° points straight up because the hands are drawn toward negative y. 3:00 gives
-             // 90°, pointing right. Hours 13–23 give angles past 360°, which draw the same as the
-             // afternoon hour minus 12.
-             grfx.RotateTransform(30 * Time.Hour + 0.1f * Time.Minute);
+             // 90°, pointing right, and each minute adds half a degree (15:57 gives 478.5°). Hours
+             // 13–23 give angles past 360°, which draw the same as the afternoon hour minus 12.
+             grfx.RotateTransform(30 * Time.Hour + 0.5f * Time.Minute);
             // The path is built once and reused. It is a kite from 150 units below the centre to
             // 600 above, 100 units wide each side.
             if (hourHandgp == null)

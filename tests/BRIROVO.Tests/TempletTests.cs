@@ -181,6 +181,21 @@ namespace BRIROVO.Tests
             Assert.True(p.FindTempeltItem("评委1评分").FindChiled("明细分1").EnableMoving);
         }
 
+        // At 15:57 the hour hand (red, 600 of the face's 1000 units) points at 118.5°, nearly at 4.
+        [Fact]
+        public void ClockHourHandAt1557()
+        {
+            ClockFramHelper clock = new ClockFramHelper(new Form { Width = 200, Height = 200 });
+            clock.Time = new System.DateTime(2024, 1, 1, 15, 57, 0);
+            using (Bitmap b = new Bitmap(200, 200))
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                    clock.OnPaint(null, new PaintEventArgs(g, new Rectangle(0, 0, 200, 200)));
+                double a = 118.5 * System.Math.PI / 180;
+                Assert.Equal(Color.Red.ToArgb(), b.GetPixel(100 + (int)(40 * System.Math.Sin(a)), 100 - (int)(40 * System.Math.Cos(a))).ToArgb());
+            }
+        }
+
         // A background named relative to sys\syspicture (as .tpl files store it) is drawn.
         [Fact]
         public void BackgroundNamedUnderSyspictureDraws()
