@@ -53,6 +53,13 @@ public class DialogTests : IClassFixture<MainWindow>
         t.Start();
     }
     static void Box(Action<Form> act) => When<Form>(act, f => f.GetType().Name == "MessageBoxForm");
+    // A shipped folder put beside the program, as installed (the test host's StartupPath is the SDK's folder).
+    static void Shipped(string dir)
+    {
+        string to = Directory.CreateDirectory(Path.Combine(Application.StartupPath, dir)).FullName;
+        foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dir)))
+            File.Copy(f, Path.Combine(to, Path.GetFileName(f)), true);
+    }
     static bool Wait(Func<bool> c) { for (int i = 0; i < 1000 && !c(); i++) { Application.DoEvents(); Thread.Sleep(5); } return c(); }
     double Score(int mx) => F.AllDuixaingDefen.Items[0].GetHPScore(0).GetScore(mx, 0);
     static string Xls(params string[] rows)
@@ -156,6 +163,25 @@ public class DialogTests : IClassFixture<MainWindow>
         Call(ini, "SaveDevtype", devtype);
     });
 
+    // 比赛信息 sets the files the PPT buttons open ([tabBSXX] in Sys.inf) and shows them again.
+    [Fact]
+    public void MatchInfoPageSetsPptFiles() => UI(() =>
+    {
+        string[] keys = { "txbGuiZhe", "txbXSJJ", "txbPWJJ", "txbZTbj", "txbMeiTiGuangGao" }, back = null;
+        When<SetFrm>(s =>
+        {
+            C<TabControl>(s, "tabControl1").SelectedIndex = 7;
+            foreach (string k in keys) Set(s, k, "/tmp/" + k + ".pptx");
+            Click(s, "btnApply"); s.Close();
+        });
+        Main("btnSet_Click");
+        When<SetFrm>(s => { back = keys.Select(k => C<TextBox>(s, k).Text).ToArray(); s.Close(); });
+        Main("btnSet_Click");
+        IniFiles ini = C<IniFiles>(typeof(Form1).Assembly.GetType("BRIROVO.Program").GetField("sysIni").GetValue(null), "iniFiles");
+        Assert.Equal(keys.Select(k => "/tmp/" + k + ".pptx"), keys.Select(k => ini.ReadString("tabBSXX", k, "")));
+        Assert.Equal(keys.Select(k => "/tmp/" + k + ".pptx"), back);
+    });
+
     // Export and import back; each score goes to the item its row names, in any order.
     [Fact]
     public void ScoreDetailsImportExportAndClear() => UI(() =>
@@ -217,13 +243,23 @@ public class DialogTests : IClassFixture<MainWindow>
     [Fact]
     public void GatewayConnectsAndDisconnects() => UI(() =>
     {
-        File.WriteAllText(Directory.CreateDirectory(Path.Combine(Application.StartupPath, "qwini")).FullName + "/gate1.ini", "");
+        Shipped("qwini");
         Button b = new Button { Tag = "1", Text = "连接网关1" };
         When<JSPr.Lijie.NetDevSetFrm>(s => { Set(s, "numSrvport", 47311); Click(s, "btnOK"); });
         Main("btnConnectNetDev_Click", b);
         Assert.True(Wait(() => b.Text == "断开网关1"));
         Main("btnConnectNetDev_Click", b);
         Assert.True(Wait(() => b.Text == "连接网关1"));
+    });
+
+    // APP评分项目 saves into the shipped sys\netapp, and the dialog reads it back.
+    [Fact]
+    public void AppProjectTitlesSave() => UI(() =>
+    {
+        Shipped("sys/netapp");
+        When<netApp.PCMD_ZJPF_PROJECT_CONTEXT_CLASS_setfrm>(d => { Set(d, "txtMainTitle", "大赛"); Click(d, "btnOK"); });
+        Main("button34_Click_2");
+        Assert.Equal("大赛", new netApp.PCMD_ZJPF_PROJECT_CONTEXT_CLASS_setfrm().m_brirovo.MainTitleBox);
     });
 
     [Fact]
