@@ -5,7 +5,8 @@
  * Each received frame is handed to the registered pack callback on the client's receive thread.
  * RegisterMsgEventWnd/RegisterMsgEvent are only recorded: there is no window system to post the
  * disconnect message to; a lost link shows as Isconn() == false.
- * DownFileft (FTP download) has no caller in the program and is not stood in: it returns -1. */
+ * DownFileft (FTP download, behind PPTclientE.DownFile, which the program does not call) is not
+ * stood in: it returns -1. */
 #include <arpa/inet.h>
 #include <errno.h>
 #include <fcntl.h>
