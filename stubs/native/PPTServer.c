@@ -1,8 +1,7 @@
 /* Stand-in for PPTServer.dll, the PPT relay server library that 006_PPTcomcs/PPTServer.cs imports.
  * A TCP server on the port given to OpenSrv (all addresses); clients are keyed 1, 2, ... per server.
- * Frames as stubs/native/PPTcom.c reads and writes them (little endian): uint32 length of the rest,
- * then int32 cmd, sn, version, uint32 fromaddr, toaddr, int32 prtype, char classname[32], then the
- * JSON text (UTF-8, no NUL); SendPackto sends addresses and head type as 0.
+ * Frames as pptframe.h reads and writes them, as the PPTcom stand-in does; SendPackto sends
+ * addresses and head type as 0.
  * Each client has a receive thread that hands every frame to the ClientRev callback and reports the
  * client closed when its link ends. OpenSrv returns 1, or 0 (and raises the Error callback with
  * LISTEN_ERROR, the port and errno) when the port cannot be opened. */
@@ -14,8 +13,8 @@
 #include <string.h>
 #include <sys/socket.h>
 #include <unistd.h>
+#include "pptframe.h"
 
-#define HEADLEN 56
 #define MAXCLI 64
 enum { LISTEN_ERROR = 1, ACCEPT_CLIENT_ERROR = 2 };
 typedef void (*KEYPROC)(void *h, uint32_t key);
@@ -33,35 +32,17 @@ struct server {
     client cli[MAXCLI];
 };
 
-static int readn(int fd, void *buf, size_t n)
-{
-    size_t got = 0;
-    while (got < n) {
-        ssize_t r = recv(fd, (char *)buf + got, n - got, 0);
-        if (r <= 0) return -1;
-        got += r;
-    }
-    return 0;
-}
-
 static void *revthread(void *arg)
 {
     client *c = arg;
     server *s = c->s;
     uint32_t key = c - s->cli + 1;
     for (;;) {
-        uint32_t len;
-        unsigned char head[HEADLEN];
-        if (readn(c->fd, &len, 4) || len < HEADLEN || readn(c->fd, head, HEADLEN)) break;
-        char *json = malloc(len - HEADLEN + 1);
-        if (readn(c->fd, json, len - HEADLEN)) { free(json); break; }
-        json[len - HEADLEN] = 0;
-        int32_t v[3];
-        char cls[33];
-        memcpy(v, head, 12);
-        memcpy(cls, head + 24, 32);
-        cls[32] = 0;
-        if (s->rev) s->rev(s, key, v[0], v[2], cls, json, (int)(len - HEADLEN));
+        int32_t v[6];
+        char cls[33], *json;
+        int jl = readframe(c->fd, v, cls, &json);
+        if (jl < 0) break;
+        if (s->rev) s->rev(s, key, v[0], v[2], cls, json, jl);
         free(json);
     }
     pthread_mutex_lock(&s->mu);
@@ -158,21 +139,13 @@ void DestorySrv(server *s)
 
 int SendPackto(server *s, uint32_t key, int cmd, int sn, int version, const char *cls, const char *json)
 {
-    size_t jl = json ? strlen(json) : 0;
-    uint32_t len = HEADLEN + jl;
-    unsigned char *buf = calloc(1, 4 + len);
-    int32_t v[3] = {cmd, sn, version};
-    ssize_t r = -1;
-    memcpy(buf, &len, 4);
-    memcpy(buf + 4, v, 12);
-    if (cls) strncpy((char *)buf + 28, cls, 32);
-    if (jl) memcpy(buf + 4 + HEADLEN, json, jl);
+    int32_t v[6] = {cmd, sn, version};
+    int r = -1;
     pthread_mutex_lock(&s->mu);
     if (key >= 1 && key <= MAXCLI && s->cli[key - 1].state == 1)
-        r = send(s->cli[key - 1].fd, buf, 4 + len, MSG_NOSIGNAL);
+        r = sendframe(s->cli[key - 1].fd, v, cls, json);
     pthread_mutex_unlock(&s->mu);
-    free(buf);
-    return r == (ssize_t)(4 + len) ? (int)len : -1;
+    return r;
 }
 
 void CloseClientto(server *s, uint32_t key)

@@ -1,7 +1,6 @@
 /* Stand-in for PPTcom.dll, the PPT relay client library that 006_PPTcomcs/PPTclientE.cs imports.
  * One client = one TCP connection to the relay server (stubs/pptrelay_peer.py plays it).
- * Frame on the wire (little endian): uint32 length of the rest, then int32 cmd, sn, version,
- * uint32 fromaddr, toaddr, int32 prtype, char classname[32], then the JSON text (UTF-8, no NUL).
+ * Frames as pptframe.h reads and writes them.
  * Each received frame is handed to the registered pack callback on the client's receive thread.
  * RegisterMsgEventWnd/RegisterMsgEvent are only recorded: there is no window system to post the
  * disconnect message to; a lost link shows as Isconn() == false.
@@ -18,8 +17,8 @@
 #include <string.h>
 #include <sys/socket.h>
 #include <unistd.h>
+#include "pptframe.h"
 
-#define HEADLEN 56
 typedef void (*PACKPROC)(void *h, int cmd, int version, const char *cls, uint32_t from, uint32_t to,
                          int prtype, const char *json, int jsonlen);
 typedef struct {
@@ -33,34 +32,16 @@ typedef struct {
     int prtype;
 } client;
 
-static int readn(int fd, void *buf, size_t n)
-{
-    size_t got = 0;
-    while (got < n) {
-        ssize_t r = recv(fd, (char *)buf + got, n - got, 0);
-        if (r <= 0) return -1;
-        got += r;
-    }
-    return 0;
-}
-
 static void *revthread(void *arg)
 {
     client *c = arg;
     int fd = c->fd;
     for (;;) {
-        uint32_t len;
-        unsigned char head[HEADLEN];
-        if (readn(fd, &len, 4) || len < HEADLEN || readn(fd, head, HEADLEN)) break;
-        char *json = malloc(len - HEADLEN + 1);
-        if (readn(fd, json, len - HEADLEN)) { free(json); break; }
-        json[len - HEADLEN] = 0;
         int32_t v[6];
-        char cls[33];
-        memcpy(v, head, 24);
-        memcpy(cls, head + 24, 32);
-        cls[32] = 0;
-        if (c->proc) c->proc(c, v[0], v[2], cls, (uint32_t)v[3], (uint32_t)v[4], v[5], json, (int)(len - HEADLEN));
+        char cls[33], *json;
+        int jl = readframe(fd, v, cls, &json);
+        if (jl < 0) break;
+        if (c->proc) c->proc(c, v[0], v[2], cls, (uint32_t)v[3], (uint32_t)v[4], v[5], json, jl);
         free(json);
     }
     c->running = 0;
@@ -122,19 +103,11 @@ int Connect(client *c, const char *ip, int port, int timeoutms)
 int SendPack(client *c, int cmd, int sn, int version, const char *cls, uint32_t toaddr, const char *json)
 {
     if (!Isconn(c)) return -1;
-    size_t jl = json ? strlen(json) : 0;
-    uint32_t len = HEADLEN + jl;
-    unsigned char *buf = calloc(1, 4 + len);
     int32_t v[6] = {cmd, sn, version, (int32_t)c->localaddr, (int32_t)toaddr, c->prtype};
-    memcpy(buf, &len, 4);
-    memcpy(buf + 4, v, 24);
-    if (cls) strncpy((char *)buf + 28, cls, 32);
-    if (jl) memcpy(buf + 4 + HEADLEN, json, jl);
     pthread_mutex_lock(&c->mu);
-    ssize_t r = send(c->fd, buf, 4 + len, MSG_NOSIGNAL);
+    int r = sendframe(c->fd, v, cls, json);
     pthread_mutex_unlock(&c->mu);
-    free(buf);
-    return r == (ssize_t)(4 + len) ? (int)len : -1;
+    return r;
 }
 
 void Destory(client *c)
