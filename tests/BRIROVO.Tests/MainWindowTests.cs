@@ -196,22 +196,25 @@ namespace BRIROVO.Tests
             t.Start();
         }
 
-        // 按评委导出 writes 得分明细's 按评委 rows for judge 2, then for ALL, to the .xls chosen.
+        // 按评委导出 writes 得分明细's 按评委 rows for judge 2, then for ALL, to the .xls chosen; with
+        // no judges, the page and the file list nothing.
         [Fact]
         public void ExportByJudgeWritesTheJudgesRows()
         {
             Assert.True(DbHelperEx.ExeNonQuerySql(db, "insert into duixiangDefenMx2 (pwaid,dxaid,hjaid,mx0,mx1) " +
                 "select p.aid,x.aid,h.aid,p.id,p.id+5 from pingwei p, duixiang x, huanjie h where p.id<3 and x.id=1"));
-            string[] files = { Path.GetTempFileName() + ".xls", Path.GetTempFileName() + ".xls" };
+            string[] files = { Path.GetTempFileName() + ".xls", Path.GetTempFileName() + ".xls", Path.GetTempFileName() + ".xls" };
             OnUiThread(() =>
             {
                 Form1 f = Open();
-                When("ExportByPingwweiFrmi", x =>
+                for (int i = 0; i < 3; i++)
                 {
-                    for (int i = 0; i < 2; i++)
+                    if (i == 2) f.PingweiList.Clear();
+                    string file = files[i];
+                    int pick = i == 0 ? 2 : 0;   // judge 2, then ALL
+                    When("ExportByPingwweiFrmi", x =>
                     {
-                        ((ExportByPingwweiFrmi)x).cbxDuixiang.SelectedIndex = 2 - 2 * i;   // judge 2, then ALL
-                        string file = files[i];
+                        ((ExportByPingwweiFrmi)x).cbxDuixiang.SelectedIndex = pick;
                         When("DialogForm", d =>
                         {
                             object fd = d.GetType().GetField("owner", Any).GetValue(d);
@@ -220,10 +223,10 @@ namespace BRIROVO.Tests
                         });
                         When("MessageBoxForm", b => b.Close());
                         ((Button)x.GetType().GetField("btnDuixiang", Any).GetValue(x)).PerformClick();
-                    }
-                    x.Close();
-                });
-                Click(f, "btnExportByPw");
+                        x.Close();
+                    });
+                    Click(f, "btnExportByPw");
+                }
                 f.Close();
             });
             DbHelperEx.ExeNonQuerySql(db, "delete from duixiangDefenMx2");
@@ -238,9 +241,11 @@ namespace BRIROVO.Tests
             Assert.Equal(new[] { "2,评委二,决赛,内容,2,0", "2,评委二,决赛,表现,7,0" }, rows[0]);
             Assert.Equal(new[] { "1,评委一,决赛,内容,1,0", "1,评委一,决赛,表现,6,0" }.Concat(rows[0])
                 .Concat(new[] { "3,评委三,决赛,内容,0,0", "3,评委三,决赛,表现,0,0" }), rows[1]);
+            Assert.Empty(rows[2]);
         }
 
-        // 下载全部评分 with contestant 2 selected: each downloaded set is stored for its own contestant.
+        // 下载全部评分 with contestant 2 selected: each downloaded set is stored for its own contestant,
+        // also for contestant 3 added in 对象管理 after the first download; contestant 2 stays selected.
         [Fact]
         public void DownloadAllStoresEachSetForItsOwnContestant()
         {
@@ -249,12 +254,8 @@ namespace BRIROVO.Tests
             try
             {
                 IniCall("SaveNetDataServerIP", true, "127.0.0.1:" + port);
-                using (WebClient wc = new WebClient())
-                {
-                    wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                    wc.UploadString((string)IniCall("GetUpProjUrl"), "requestType=8&pwid=1&dxid=1&hjid=1&score=9,9.5");
-                    wc.UploadString((string)IniCall("GetUpProjUrl"), "requestType=8&pwid=2&dxid=2&hjid=1&score=5,6");
-                }
+                Upload("requestType=8&pwid=1&dxid=1&hjid=1&score=9,9.5");
+                Upload("requestType=8&pwid=2&dxid=2&hjid=1&score=5,6");
                 string sql = "select x.id as dx, p.id as pw, d.mx0, d.mx1 from duixiangDefenMx2 d join pingwei p on p.aid=d.pwaid join duixiang x on x.aid=d.dxaid where d.mx0>0 order by x.id";
                 OnUiThread(() =>
                 {
@@ -262,11 +263,32 @@ namespace BRIROVO.Tests
                     Get<ComboBox>(f, "cbxDuixiang").SelectedIndex = 1;
                     Click(f, "button32");
                     Pump(() => DbHelperEx.GetDataTable(db, sql).Rows.Count == 2);
+                    When("DuixiangMangerFrm", d =>
+                    {
+                        ((NumericUpDown)d.GetType().GetField("numId", Any).GetValue(d)).Value = 3;
+                        ((Button)d.GetType().GetField("btnAdd", Any).GetValue(d)).PerformClick();
+                        d.Close();
+                    });
+                    Click(f, "btnDuixiang");
+                    Assert.Equal("2", Get<ComboBox>(f, "cbxDuixiang").Text);
+                    Upload("requestType=8&pwid=3&dxid=3&hjid=1&score=4,4.5");
+                    Click(f, "button32");
+                    Pump(() => DbHelperEx.GetDataTable(db, sql).Rows.Count == 3);
                     f.Close();
                 });
-                Assert.Equal(new[] { "1,1,9,9.5", "2,2,5,6" }, DbHelperEx.GetDataTable(db, sql).Rows.Cast<System.Data.DataRow>().Select(r => string.Join(",", r.ItemArray)));
+                Assert.Equal(new[] { "1,1,9,9.5", "2,2,5,6", "3,3,4,4.5" }, DbHelperEx.GetDataTable(db, sql).Rows.Cast<System.Data.DataRow>().Select(r => string.Join(",", r.ItemArray)));
             }
-            finally { peer.Kill(); IniCall("SaveNetDataServerIP", false, ""); DbHelperEx.ExeNonQuerySql(db, "delete from duixiangDefenMx2"); }
+            finally { peer.Kill(); IniCall("SaveNetDataServerIP", false, ""); DbHelperEx.ExeNonQuerySql(db, "delete from duixiangDefenMx2; delete from duixiang where id=3"); }
+        }
+
+        // A judge's tablet posting a set to the web peer.
+        static void Upload(string form)
+        {
+            using (WebClient wc = new WebClient())
+            {
+                wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                wc.UploadString((string)IniCall("GetUpProjUrl"), form);
+            }
         }
     }
 }

@@ -475,12 +475,16 @@ namespace BRIROVO
 
         private void OnDBChange(string changeInfo)
         {
-            // 对象改变后重新载入对象列表和总评分表，同 Form1_Load
+            // 对象改变后重新载入对象列表和总评分表，同 Form1_Load；原选中的对象仍在时保持选中
             if (changeInfo != "duixiang")
                 return;
+            object aid = cbxDuixiang.SelectedValue;
             LoadDuixiangList();
             this.allDuixaingDefen = new AllDuixaingDefen(this, DxTable.Rows.Count);
             allDuixaingDefen.LoadFromDB(DxTable);
+            RevPOBJThread.ClearDuixiangMap();
+            if (aid != null && DxTable.Select("aid = " + aid).Length > 0)
+                cbxDuixiang.SelectedValue = aid;
         }
         /// <summary>
         /// 

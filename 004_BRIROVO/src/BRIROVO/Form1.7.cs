@@ -351,13 +351,14 @@ namespace BRIROVO
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 // 得分明细's 按评委 page, unshown: round "全部" (every item), and the judge at this
-                // list's index, whose index 0 also stands for every judge.
+                // list's index, whose index 0 also stands for every judge. With no judges that page
+                // lists nothing, and neither does the file.
                 DefenMxFrm2 dfmx2 = new DefenMxFrm2(form1);
                 DefenMxFrm2_pw pw = new DefenMxFrm2_pw(dfmx2);
                 pw.Init();
                 dfmx2.comboBox5.SelectedIndex = dfmx2.comboBox5.Items.Count - 1;
                 pw.comboBox5_selectchange();
-                dfmx2.cbxPwId.SelectedIndex = cbxDuixiang.SelectedIndex;
+                dfmx2.cbxPwId.SelectedIndex = Math.Min(cbxDuixiang.SelectedIndex, dfmx2.cbxPwId.Items.Count - 1);
                 pw.FillListView();
                 DefenMxFrm2_pw.ListViewExportExcel(dialog.FileName, dfmx2, dfmx2.listView2);
                 dfmx2.Dispose();

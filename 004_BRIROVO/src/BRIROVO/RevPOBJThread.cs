@@ -151,13 +151,21 @@ namespace BRIROVO
         /// <returns></returns>
         public static Dictionary<int, Duixiang> GetDuixiangMap()
         {
-            // The map is loaded only while empty. Rows added to form1.DxTable later are not seen
-            // here.
+            // The map is loaded only while empty; ClearDuixiangMap empties it when the contestants
+            // change, so the next lookup loads form1.DxTable again.
             if (DuixiangMap.Count == 0)
             {
                 LoadDuixiangMap();
             }
             return DuixiangMap;
+        }
+
+        public static void ClearDuixiangMap()
+        {
+            lock (DuixiangMap)
+            {
+                DuixiangMap.Clear();
+            }
         }
 
         static Duixiang FindDuixiangByid(int id)
