@@ -70,6 +70,11 @@ namespace BRIROVO.Tests
             Job job = new Job { Result = ok };
             ProgressFrm frm = new ProgressFrm("上传项目", job);
             job.Frm = frm;
+            // The worker's lines are written on the window's thread, also while Load is still running.
+            Thread ui = Thread.CurrentThread;
+            bool offUi = false;
+            frm.Controls["richLog"].TextChanged += (s, e) => offUi |= Thread.CurrentThread != ui;
+            frm.Load += (s, e) => Thread.Sleep(200);
             frm.Show();
             Button button = (Button)frm.Controls["button1"];
             PumpUntil(() => button.Text == "关闭");
@@ -77,6 +82,7 @@ namespace BRIROVO.Tests
             Assert.EndsWith("上传第1项\n" + last, frm.Controls["richLog"].Text.Replace("\r", ""));
             button.PerformClick();
             Assert.True(job.Closed);
+            Assert.False(offUi);
         }
     }
 }

@@ -301,8 +301,9 @@ namespace Tools.ImpExcel
             //写入日志-线程安全
             if (this.richLog.InvokeRequired)
             {
-                //允许跨线程调用
-                this.Invoke(new DelegateChageRichLog(delegateChageRichLog), new object[] { slog });
+                //允许跨线程调用。交给 richLog：Mono 在窗体句柄建完后才记下窗体的创建线程，而工作线程在
+                //Load（句柄创建之中）就已启动，这时 this.Invoke 不切换线程，会在工作线程上直接改写 richLog
+                this.richLog.Invoke(new DelegateChageRichLog(delegateChageRichLog), new object[] { slog });
             }
             else
             {
