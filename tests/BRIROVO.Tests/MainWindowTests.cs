@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -279,16 +278,6 @@ namespace BRIROVO.Tests
                 Assert.Equal(new[] { "1,1,9,9.5", "2,2,5,6", "3,3,4,4.5" }, DbHelperEx.GetDataTable(db, sql).Rows.Cast<System.Data.DataRow>().Select(r => string.Join(",", r.ItemArray)));
             }
             finally { peer.Kill(); IniCall("SaveNetDataServerIP", false, ""); DbHelperEx.ExeNonQuerySql(db, "delete from duixiangDefenMx2; delete from duixiang where id=3"); }
-        }
-
-        // A judge's tablet posting a set to the web peer.
-        static void Upload(string form)
-        {
-            using (WebClient wc = new WebClient())
-            {
-                wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                wc.UploadString((string)IniCall("GetUpProjUrl"), form);
-            }
         }
     }
 }

@@ -32,6 +32,16 @@ namespace BRIROVO.Tests
             p.StandardOutput.ReadLine(); // listening
             return p;
         }
+
+        // A judge's tablet posting a set to the web peer.
+        internal static void Upload(string form)
+        {
+            using (WebClient wc = new WebClient())
+            {
+                wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                wc.UploadString((string)IniCall("GetUpProjUrl"), form);
+            }
+        }
     }
 
     // Against the peer scripts in stubs/.
@@ -138,12 +148,8 @@ namespace BRIROVO.Tests
                 Assert.True(net.SendHj(3, 1));
                 Assert.True(net.SendDx(7, 1));
                 Assert.True(net.SendRevSatrt(7, 3, 1, 1));
-                using (var wc = new WebClient())
-                {
-                    wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                    wc.UploadString((string)IniCall("GetUpProjUrl"), "requestType=8&pwid=2&score=8.5,9");
-                    wc.UploadString((string)IniCall("GetUpProjUrl"), "requestType=8&pwid=9&score=5");
-                }
+                Upload("requestType=8&pwid=2&score=8.5,9");
+                Upload("requestType=8&pwid=9&score=5");
                 Assert.True(net.SendRevStop(7, 3, 1));
                 Assert.Equal(new[] { "hj hjid=3 pj=1", "dx dxid=7 pj=1", "start dxid=7 hjid=3 pj=1 yjtype=1", "stop dxid=7 hjid=3 pj=1" },
                     File.ReadAllLines(Path.Combine(dir, "reports.log")));
