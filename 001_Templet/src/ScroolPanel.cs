@@ -71,6 +71,7 @@ namespace Templet
         protected override void OnSizeChanged(EventArgs e)
         {
             this.panel1.Location = new Point(0, 0);
+            base.OnSizeChanged(e);
         }
 
         /// <summary>

@@ -122,6 +122,7 @@ namespace Templet
             }
             panel.Location = point;
             CreateMem();
+            base.OnSizeChanged(e);
         }
         public Point PointTotplClient(Point point)
         {
