@@ -251,13 +251,13 @@ namespace Templet
             }
         }
         /// <summary>
-        /// Height is cay times the value, truncated. A zero result becomes 1 so the bar never
+        /// Height is cay times the value above MinRang, truncated. A zero result becomes 1 so the bar never
         /// vanishes: with cay 1, a value of 0.5 gives 0, then 1.
         /// </summary>
         public override void SetValue(double nVal)
         {
             val = nVal;
-            height = (int)(cay * val);
+            height = (int)(cay * (val - minRang));
             if (height == 0)
             {
                 height = 1;
@@ -273,7 +273,7 @@ namespace Templet
             {
                 return 0;
             }
-            double d = (val * 100) / (maxRang - minRang);
+            double d = ((val - minRang) * 100) / (maxRang - minRang);
             return d;
         }
 
