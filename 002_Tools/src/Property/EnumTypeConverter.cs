@@ -126,11 +126,12 @@ namespace Tools.Property {
                 if (!typeof(T).IsEnum) {
                     throw new System.ArgumentException("T must be an enumerated type");
                 }
-                if (EnumPropertyAttributes[(int)value].IsSliper) {
+                int index = EnumItems.IndexOf(value);
+                if (index < 0 || EnumPropertyAttributes[index].IsSliper) {
                     return "Invalid EnumValue";
                 }
                 else {
-                    return EnumItemPropertyDescriptionStrings[(int)value];
+                    return EnumItemPropertyDescriptionStrings[index];
                 }
             }
             else {
