@@ -36,7 +36,7 @@ namespace Tools.Serialize.Collect
         }
 
         public void ReadXml(XmlReader xr) {
-            if (xr.IsEmptyElement) return;
+            if (xr.IsEmptyElement) { xr.Read(); return; }
             XmlSerializer keySerializer = new XmlSerializer(typeof(TKey));
             XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue));
             xr.Read();
