@@ -366,8 +366,15 @@ namespace DriverQWvs
                     {
                         m_QWServer_OnNetgateAckBPRbody = new QWServer_OnNetgateAckBPRbody(QWServer_OnNetgateAckBPRbody);
                     }
-                    // Only six callbacks are registered on this path. The two hardware-info
-                    // callbacks registered on the serial path are not registered here.
+                    if (m_QWServer_OnNetgateHardwareInfo == null)
+                    {
+                        m_QWServer_OnNetgateHardwareInfo = new QWServer_OnNetgateHardwareInfo(QWServer_OnNetgateHardwareInfo);
+                    }
+                    if (m_QWServer_OnSetTermalHardwareInfo == null)
+                    {
+                        m_QWServer_OnSetTermalHardwareInfo = new QWServer_OnSetTermalHardwareInfo(QWServer_OnSetTermalHardwareInfo);
+                    }
+                    // The same eight callbacks as on the serial path are registered here.
                     IntPtr QWServer_OnServerError_Ptr = Marshal.GetFunctionPointerForDelegate(m_QWServer_OnServerError);
                     QWExport.Registercallback(m_HQWServer, QWServer_callbackID.QWServer_OnServerError_ID, QWServer_OnServerError_Ptr);
                     IntPtr QWServer_OnRegister_Ptr = Marshal.GetFunctionPointerForDelegate(m_QWServer_OnRegister);
@@ -380,6 +387,10 @@ namespace DriverQWvs
                     QWExport.Registercallback(m_HQWServer, QWServer_callbackID.QWServer_OnTLVData_ID, QWServer_OnTLVData_Ptr);
                     IntPtr QWServer_OnNetgateAckBPRbody_Ptr = Marshal.GetFunctionPointerForDelegate(m_QWServer_OnNetgateAckBPRbody);
                     QWExport.Registercallback(m_HQWServer, QWServer_callbackID.QWServer_OnNetgateAckBPRbody_ID, QWServer_OnNetgateAckBPRbody_Ptr);
+                    IntPtr QWServer_OnNetgateHardwareInfo_Ptr = Marshal.GetFunctionPointerForDelegate(m_QWServer_OnNetgateHardwareInfo);
+                    QWExport.Registercallback(m_HQWServer, QWServer_callbackID.QWServer_OnNetgateHardwareInfo_ID, QWServer_OnNetgateHardwareInfo_Ptr);
+                    IntPtr QWServer_OnSetTermalHardwareInfo_Ptr = Marshal.GetFunctionPointerForDelegate(m_QWServer_OnSetTermalHardwareInfo);
+                    QWExport.Registercallback(m_HQWServer, QWServer_callbackID.QWServer_OnSetTermalHardwareInfo_ID, QWServer_OnSetTermalHardwareInfo_Ptr);
 
                 }
 
