@@ -503,11 +503,12 @@ namespace BRIROVO
             {
                 // Any export error is shown to the user and not passed on.
                 System.Windows.Forms.MessageBox.Show(err.Message);
+                return false;
             }
             finally {
                 // Runs in finally so the workbook is closed and Excel quits even when writing or
                 // saving fails.
-                book.Close(Microsoft.Office.Interop.Excel.XlSaveAction.xlSaveChanges);
+                book.Close(Microsoft.Office.Interop.Excel.XlSaveAction.xlDoNotSaveChanges);
                 excel.Quit();
             }
 

@@ -272,7 +272,7 @@ namespace BRIROVO
             {
                 if (xlapp != null)
                 {
-                    objBook.Close(Excel.XlSaveAction.xlSaveChanges, Type.Missing, Type.Missing);
+                    objBook.Close(Excel.XlSaveAction.xlDoNotSaveChanges, Type.Missing, Type.Missing);
                     xlapp.Quit();
                     OfficeHelper.KillSpecialExcel(new IntPtr(xlapp.Hwnd));
                 }
