@@ -113,8 +113,8 @@ namespace BRIROVO
             
             sysIni.WriteInteger(cfg0, "X", clockfrm0.Location.X - clockfrm0.BaseX);
             sysIni.WriteInteger(cfg0, "Y", clockfrm0.Location.Y - clockfrm0.BaseY);
-            sysIni.WriteInteger(cfg0, "width", clockfrm0.Size.Width);
-            sysIni.WriteInteger(cfg0, "height", clockfrm0.Size.Height);
+            sysIni.WriteInteger(cfg0, "width", clockfrm0.WindowState == FormWindowState.Maximized ? 0 : clockfrm0.Size.Width);
+            sysIni.WriteInteger(cfg0, "height", clockfrm0.WindowState == FormWindowState.Maximized ? 0 : clockfrm0.Size.Height);
 
             if (frm1!=null)
             {
