@@ -173,7 +173,7 @@ namespace BRIROVO
             // to the button text.
             int devkey = int.Parse(btn.Tag.ToString());
             // The button is registered before the dialog so connection events for this key can
-            // find it; a cancelled dialog removes it again.
+            // find it; a cancelled dialog removes it again unless a connect is pending.
             if (!m_Btn_Click_QW200_list.ContainsKey(devkey))
             {
                 m_Btn_Click_QW200_list.Add(devkey, btn);
@@ -218,9 +218,6 @@ namespace BRIROVO
                     {
                         xc200.ConnectXCQWIYF200_NetAdd(setfrm.cfg.m_IsSrvNet, devkey, setfrm.cfg.m_srvip, setfrm.cfg.m_ComoPort, setfrm.cfg.m_gateip, setfrm.cfg.m_bandRate);
                     }
-                }else
-                {
-                    m_Btn_Click_QW200_list.Remove(devkey);
                 }
             }
             else if (btn.Text.IndexOf("断开网关") == 0)
