@@ -501,7 +501,7 @@ namespace BRIROVO
 				return;
 			}
 
-			if (m_QDriver.DevType != Devtype.DevtypeNet)
+			if (m_QDriver.DevType != Devtype.DevtypeCom)
 			{
 				MessageBox.Show(@"当前设备不支持!", "警告", MessageBoxButtons.OK,
 					MessageBoxIcon.Warning);
