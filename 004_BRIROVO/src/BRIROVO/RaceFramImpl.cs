@@ -1400,9 +1400,9 @@ namespace BRIROVO
             }
             if (this.Huanjie != null)
             {
-                if (raceFram0.pingweipingfenValuesObjList[this.Huanjie.Idx] != null)
+                if (raceFram0.HjzuiHouDengfenValuesObjList[this.Huanjie.Idx] != null)
                 {
-                    raceFram0.pingweipingfenValuesObjList[this.Huanjie.Idx].ZeroValues_score();
+                    raceFram0.HjzuiHouDengfenValuesObjList[this.Huanjie.Idx].ZeroValues_score();
                 }
             }
             if (raceFram1 != null)
@@ -1413,9 +1413,9 @@ namespace BRIROVO
                 }
                 if (this.Huanjie != null)
                 {
-                    if (raceFram1.pingweipingfenValuesObjList[this.Huanjie.Idx] != null)
+                    if (raceFram1.HjzuiHouDengfenValuesObjList[this.Huanjie.Idx] != null)
                     {
-                        raceFram1.pingweipingfenValuesObjList[this.Huanjie.Idx].ZeroValues_score();
+                        raceFram1.HjzuiHouDengfenValuesObjList[this.Huanjie.Idx].ZeroValues_score();
                     }
                 }
             }
@@ -1916,10 +1916,13 @@ namespace BRIROVO
                 {
                     for (int i = 0; i < raceFram1.HJmingcilist.Count; i++)
                     {
-                        // The second frame copies each rank by parsing the first frame's text, so
-                        // every first-frame item must hold an integer here. An item blanked above
-                        // because its round was not found makes int.Parse throw FormatException.
-                        raceFram1.HJmingcilist[i].Setvalue(int.Parse(raceFram0.HJmingcilist[i].TempeltItem.GetValue()));
+                        // The second frame copies each rank by parsing the first frame's text. An
+                        // item blanked above because its round was not found is blanked here too.
+                        int mc;
+                        if (int.TryParse(raceFram0.HJmingcilist[i].TempeltItem.GetValue(), out mc))
+                            raceFram1.HJmingcilist[i].Setvalue(mc);
+                        else
+                            raceFram1.HJmingcilist[i].TempeltItem.SetValue("");
                     }
                 }
             }
@@ -1981,8 +1984,12 @@ namespace BRIROVO
                     for (int i = 0; i < raceFram1.Mxmingcilist.Count; i++)
                     {
                         // The same parse rule applies. An item blanked for a missing round or
-                        // detail makes int.Parse throw.
-                        raceFram1.Mxmingcilist[i].Setvalue(int.Parse(raceFram0.Mxmingcilist[i].TempeltItem.GetValue()));
+                        // detail is blanked here too.
+                        int mc;
+                        if (int.TryParse(raceFram0.Mxmingcilist[i].TempeltItem.GetValue(), out mc))
+                            raceFram1.Mxmingcilist[i].Setvalue(mc);
+                        else
+                            raceFram1.Mxmingcilist[i].TempeltItem.SetValue("");
                     }
                 }
             }
