@@ -142,13 +142,13 @@ namespace BRIROVO
             }
             else
             {
-                // Too few judges to drop any, so every wscore counts. With no judges in average
-                // mode, 0f/0 yields NaN.
+                // Too few judges to drop any, so every wscore counts. With no judges the score
+                // stays 0.
                 for (int i = 0; i < PingweiDaFenList.Count; i++)
                 {
                     this.lastScore += PingweiDaFenList[i].wscore;
                 }
-                if (ResultScoreConfig.ScoreCountType == ScoreCountType.average)
+                if (ResultScoreConfig.ScoreCountType == ScoreCountType.average && PingweiDaFenList.Count > 0)
                 {
                     this.lastScore = this.LastScore / PingweiDaFenList.Count;
                 }
