@@ -85,8 +85,15 @@ namespace MediaUp
 
             if (m_webRequestStream != null)
             {
-                m_webRequestStream.Close();
-                m_webRequestStream.Dispose();
+                try
+                {
+                    m_webRequestStream.Close();
+                    m_webRequestStream.Dispose();
+                }
+                catch (Exception e)
+                {
+                    m_ErrorLog += e.Message + "\r\n";
+                }
                 m_webRequestStream = null;
             }
             if (m_webRequest != null)
