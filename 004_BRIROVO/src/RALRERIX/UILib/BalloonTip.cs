@@ -488,7 +488,7 @@ namespace RALRERIX.UILib
             this.CausesValidation = false;
             this.ClientSize = new System.Drawing.Size(256, 104);
             this.ControlBox = false;
-            this.Enabled = false;
+            this.Enabled = true;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.MaximizeBox = false;
