@@ -48,6 +48,7 @@ namespace Setup
                     // Created on first read when nothing was assigned, so the getter never returns
                     // null.
                     m_KeyBoardSetup = new Setup.KeyBoardSetup();
+                    m_KeyBoardSetup.SetDefault();
                 }
                 // The returned object always carries the colours currently shown in the panel, not
                 // the ones it was assigned with.
