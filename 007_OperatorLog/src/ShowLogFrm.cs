@@ -118,9 +118,9 @@ namespace OperatorLog
 
         private void ShowLogFrm_FormClosing(Object sender, FormClosingEventArgs e)
         {
-            // Until Close() sets m_bclose, closing the window only hides it. The handle and reader
+            // Until Close() sets m_bclose, a user close of the window only hides it. The handle and reader
             // stay alive for later notifications.
-            if (false == m_bclose)
+            if (false == m_bclose && e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
                 this.Hide();
