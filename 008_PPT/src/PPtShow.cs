@@ -522,8 +522,8 @@ namespace PPT
 		private void EApplication_PresentationCloseEventHandler(Presentation Pres)
 		{
 			// Matching on the window handle limits this to presentations of this application.
-			// Closing any of them shuts the whole application down.
-			if(m_pptApplication != null && Pres.Application.HWND == m_pptApplication.HWND)
+			// Closing the current presentation shuts the whole application down.
+			if(m_pptApplication != null && Pres.Application.HWND == m_pptApplication.HWND && object.ReferenceEquals(Pres, m_pptPresentation))
 			{
 				QuitPPtApp();
 			}
