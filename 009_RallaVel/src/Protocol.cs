@@ -392,7 +392,7 @@ namespace RallaVel
         {
             AsyRevCallBack += new AsynRevProtocolCllBack(CallBackRevFunction);
             hPObj = Protocol_import.CreateProtocolObj(nPort, nBaud, AsyRevCallBack);
-            if (hPObj.ToInt32() != 0)
+            if (hPObj != IntPtr.Zero)
                 return true;
             return false;
         }
@@ -420,13 +420,13 @@ namespace RallaVel
         /// </summary>
         public bool IsRevAnsyMode()
         {
-            if (hPObj.ToInt32() == 0) return false;
+            if (hPObj == IntPtr.Zero) return false;
             return Protocol_import.IsRevAnsyMode(hPObj);
         }
 
         public void ReleaseProtocolObj()
         {
-            if (hPObj.ToInt32() != 0)
+            if (hPObj != IntPtr.Zero)
                 Protocol_import.ReleaseProtocolObj(hPObj);
         }
 
@@ -437,7 +437,7 @@ namespace RallaVel
         /// </summary>
         public bool SendPobj(CPOBJ pobj)
         {
-            if (hPObj.ToInt32() == 0) return false;
+            if (hPObj == IntPtr.Zero) return false;
             
             switch (pobj.ptype)
             {
@@ -690,7 +690,7 @@ namespace RallaVel
         {
             IntPtr pBuf=Protocol_import.RevPobj(hPObj, pOBJbuf, POBJBUF_MAXLEN, timeout);
 
-            if (pBuf.ToInt32() != 0)
+            if (pBuf != IntPtr.Zero)
                 return this.ConvertToCOBJ(pBuf);
            
             return null;
