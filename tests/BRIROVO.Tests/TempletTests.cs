@@ -140,6 +140,12 @@ namespace BRIROVO.Tests
             Assert.Equal(zf.NameLabel.top - 1, bar.Bottom);
             bmp = p.GetMemPaintbmp(true);
             Assert.Equal(Color.CornflowerBlue.ToArgb(), bmp.GetPixel(bar.X + bar.Width / 2, bar.Y + bar.Height / 2).ToArgb());
+
+            // Over the range 50..100, 75 stands half way up.
+            zf.Zhuzi.MinRang = 50;
+            zf.SetValue("75");
+            Assert.Equal((int)(zf.Zhuzi.MaxHeight * 0.5), zf.Zhuzi.WndRect.Height);
+            Assert.Equal(50, zf.Zhuzi.GetPercentInt());
         }
 
         static int Lit(Bitmap bmp, Rectangle r)
