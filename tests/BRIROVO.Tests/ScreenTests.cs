@@ -100,6 +100,25 @@ namespace BRIROVO.Tests
             });
         }
 
+        // On two screens the second judge frame copies each rank from the first. A rank item for a
+        // round the contest lacks (名次2 with one round) stays blank on both.
+        [Fact]
+        public void RankOfAMissingRoundIsBlankOnBothScreens()
+        {
+            OnUi(() =>
+            {
+                string tpl = Path.Combine(Path.GetTempPath(), "race-rank2.tpl");
+                string shipped = Path.Combine(Application.StartupPath, "sys", "tpl", "race1.tpl");
+                File.WriteAllText(tpl, File.ReadAllText(shipped).Replace("nameid=\"名次0\"", "nameid=\"名次2\""));
+                RaceFramImpl race = new RaceFramImpl(main, false);
+                Assert.True(race.LoadTplfile(tpl));
+                race.SetDuixiang((Duixiang)Get(main, "selDuixiang"));
+                race.UpdateDuixiangMingci(null);
+                foreach (string frame in new[] { "raceFram0", "raceFram1" })
+                    Assert.Equal("", ((RaceFram)Get(race, frame)).HJmingcilist.Single().TempeltItem.GetValue());
+            });
+        }
+
         [Fact]
         public void HiddenAndRollingModesMaskMarksUntilNormalScreen()
         {
