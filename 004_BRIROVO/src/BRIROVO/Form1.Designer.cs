@@ -2,9 +2,9 @@ namespace BRIROVO
 {
     partial class Form1
     {
-        // 设计器生成的部分：控件字段与 components 在 Form1.cs 中声明，Dispose 在 Form1.6.cs 中；
+        // 设计器生成的部分：控件字段与 components 在 Form1.cs 中声明，Dispose 在 Form1.Upload.cs 中；
         // 评分显示列表的绘制与选择事件由 InitializeComponent_Pwpf_control 挂接，APP 菜单项由 InitializeComponent_AppSrv 添加。
-        // midsrv_buttonSetHj_Click / midsrv_buttonSetDx_Click（Form1.2.cs）的按钮在 Form1.cs 中没有字段，在此声明。
+        // midsrv_buttonSetHj_Click / midsrv_buttonSetDx_Click（Form1.DevicesAndApp.cs）的按钮在 Form1.cs 中没有字段，在此声明。
         private System.Windows.Forms.Button midsrv_buttonSetHj;
         private System.Windows.Forms.Button midsrv_buttonSetDx;
         private System.Windows.Forms.Button btnExportByPw;
