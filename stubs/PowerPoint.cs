@@ -1,5 +1,5 @@
 // Stand-in for Microsoft PowerPoint's COM object model (Microsoft.Office.Interop.PowerPoint) and for
-// office.dll's Microsoft.Office.Core.MsoTriState: only the members 008_PPT calls. No PowerPoint runs.
+// office.dll's Microsoft.Office.Core.MsoTriState: only the members PPT.PPtShow calls. No PowerPoint runs.
 // A presentation is its .pptx file (a zip) and the slides in it (ppt/slides/slideN.xml, in N order);
 // a slide's clicks are its click-started animations (nodeType="clickEffect"), its main sequence all of
 // its click, with and after effects. A slide show is a current slide and click that the show's moves

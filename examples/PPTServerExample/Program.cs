@@ -1,4 +1,4 @@
-// Runs a PPTcomcs.PPTcomserver.PPTServer (006_PPTcomcs) on the stand-in of PPTServer.dll: prints each
+// Runs a PPTcomcs.PPTcomserver.PPTServer on the stand-in of PPTServer.dll: prints each
 // accepted client, closed client, error and received packet, and sends each packet back to its client.
 // Usage: PPTServerExample PORT; Enter closes the server.
 using System;

@@ -1,4 +1,4 @@
-// Drives PPT.PPtShow (008_PPT) through one slide show: open, show, next, previous, go to slide 2, go to
+// Drives PPT.PPtShow through one slide show: open, show, next, previous, go to slide 2, go to
 // click 2, close, printing the current slide after each step. On this machine PowerPoint is the
 // stand-in in stubs/PowerPoint.cs. Usage: PPtShowExample [file.pptx]; without a file it writes
 // sample.pptx, three slides of which slide 2 has two click animations (only the parts the stand-in reads).

@@ -1,5 +1,5 @@
 /* Stand-in for Midsrv.dll, the APP relay server the judges' tablets connect to
- * (004_BRIROVO/src/BRIROVO/Midsrv/Midsrv.dll.cs). A TCP server on 127.0.0.1:listenPort; each frame
+ * (BRIROVO/src/BRIROVO/Midsrv/Midsrv.dll.cs). A TCP server on 127.0.0.1:listenPort; each frame
  * is a little-endian int32 length followed by one of the project's packed mid structs (every one
  * starts with midstruct {int cmd, cmdsn; unsigned src, dest}). Servers and clients are small
  * integer handles. Each received frame goes to the registered callback from the server's thread;

@@ -1,4 +1,4 @@
-/* Stand-in for PPTServer.dll, the PPT relay server library that 006_PPTcomcs/PPTServer.cs imports.
+/* Stand-in for PPTServer.dll, the PPT relay server library that PPTcomcs/PPTServer.cs imports.
  * A TCP server on the port given to OpenSrv (all addresses); clients are keyed 1, 2, ... per server.
  * Frames as pptframe.h reads and writes them, as the PPTcom stand-in does; SendPackto sends
  * addresses and head type as 0.

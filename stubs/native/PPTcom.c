@@ -1,4 +1,4 @@
-/* Stand-in for PPTcom.dll, the PPT relay client library that 006_PPTcomcs/PPTclientE.cs imports.
+/* Stand-in for PPTcom.dll, the PPT relay client library that PPTcomcs/PPTclientE.cs imports.
  * One client = one TCP connection to the relay server (stubs/pptrelay_peer.py plays it).
  * Frames as pptframe.h reads and writes them.
  * Each received frame is handed to the registered pack callback on the client's receive thread.
