@@ -7,8 +7,8 @@ namespace MediaUp
 {
     /// <summary>
     /// Uploads one local file as a multipart/form-data POST. Set the public fields, call Open, then
-    /// Upfile, then always Close. Errors from Open and from the chunk writes go into m_ErrorLog;
-    /// other failures throw to the caller.
+    /// Upfile, then always Close. Errors from Open, from the chunk writes and from closing a request
+    /// stream left short go into m_ErrorLog; other failures throw to the caller.
     /// </summary>
     public class HttpUpTimuMedia
     {
