@@ -25,7 +25,7 @@ namespace BRIROVO
 
         private void AttrPictureFrm_Load(object sender, EventArgs e)
         {
-            sysTemFrm2.HattrFrm = new IntPtr(this.Handle.ToInt64());
+            sysTemFrm2.HattrFrm = this.Handle;
 
             // Expects the selected item to be a PictureTmp.
             this.textBox7.Text = ((PictureTmp)(this.baseAttr1.selectTempeltItemObj)).ImageFile;

@@ -32,7 +32,7 @@ namespace BRIROVO
 
         private void AttrPingWeiFrm_Load(object sender, EventArgs e)
         {
-            sysTemFrm2.HattrFrm = new IntPtr(this.Handle.ToInt64());
+            sysTemFrm2.HattrFrm = this.Handle;
         }
     }
 }

@@ -27,7 +27,7 @@ namespace BRIROVO
 
         private void AttrTrendFrm_Load(object sender, EventArgs e)
         {
-            sysTemFrm2.HattrFrm = new IntPtr(this.Handle.ToInt64());
+            sysTemFrm2.HattrFrm = this.Handle;
             loading = true;
             numMin.Value = (decimal)zf.Zhuzi.MinRang;
             numMax.Value = (decimal)zf.Zhuzi.MaxRang;

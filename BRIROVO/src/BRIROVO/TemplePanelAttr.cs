@@ -24,7 +24,7 @@ namespace BRIROVO
 
         private void TemplePanelAttr_Load(object sender, EventArgs e)
         {
-            sysTemFrm2.HattrFrm = new IntPtr(this.Handle.ToInt64());
+            sysTemFrm2.HattrFrm = this.Handle;
             numWidth.Value = panel.PanelSize.Width;
             numHeight.Value = panel.PanelSize.Height;
             txtImage.Text = panel.BackGroundImageFile;

@@ -64,7 +64,7 @@ namespace BRIROVO
         private void TextLabeltAttr_Load(object sender, EventArgs e)
         {
             // Gives the owner form this window's handle once the window is loading.
-            this.sysTemFrm2.HattrFrm = new IntPtr(base.Handle.ToInt64());
+            this.sysTemFrm2.HattrFrm = base.Handle;
         }
     }
 }
