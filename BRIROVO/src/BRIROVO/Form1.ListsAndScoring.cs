@@ -386,7 +386,7 @@ namespace BRIROVO
             switch (m.Msg)
             {
                 case (int)Msg.WM_SYSCOMMAND:
-                    IntPtr wParam = (IntPtr)(m.WParam);
+                    IntPtr wParam = m.WParam;
                     // SC_MINIMIZE is consumed without calling base.WndProc, so the window never
                     // really minimizes. It collapses to its caption instead, and clientRect keeps
                     // the size to return to.

@@ -875,7 +875,7 @@ namespace RALRERIX.UILib
             {
                 case WM_LBUTTONDOWN:
                     {
-                        lParam = (int)(IntPtr)m.LParam;
+                        lParam = (int)m.LParam;
                         param_x = (lParam & 0x0000FFFF);     //low - signed LOWORD
                         param_y = (lParam >> 16); //high - signed HIWORD
 
@@ -886,7 +886,7 @@ namespace RALRERIX.UILib
 
                 case WM_LBUTTONUP:
                     {
-                        lParam = (int)(IntPtr)m.LParam;
+                        lParam = (int)m.LParam;
                         param_x = (lParam & 0x0000FFFF);     //low - signed LOWORD
                         param_y = (lParam >> 16); //high - signed HIWORD
 
