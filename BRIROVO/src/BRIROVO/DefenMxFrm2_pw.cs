@@ -377,11 +377,11 @@ namespace BRIROVO
                 // The result goes to the form by handle as 1 for success and 0 for failure.
                 if (BRetSucc)
                 {
-                    RevPOBJThread.SetFinishMsg(t.dfmx2.Handle, 8891, 1, 0);
+                    RevPOBJThread.SetFinishMsg(t.dfmx2.Handle, DefenMxFrm2.WM_DEFENMX_FINISH, 1, 0);
                 }
                 else
                 {
-                    RevPOBJThread.SetFinishMsg(t.dfmx2.Handle, 8891, 0, 0);
+                    RevPOBJThread.SetFinishMsg(t.dfmx2.Handle, DefenMxFrm2.WM_DEFENMX_FINISH, 0, 0);
                 }
             }
         }

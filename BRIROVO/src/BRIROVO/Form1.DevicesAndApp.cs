@@ -818,7 +818,7 @@ namespace BRIROVO
         private bool NetappWndProc(ref Message m)
         {
             // Returning true tells the caller the message was handled here.
-            if (m.Msg == 0x2980)
+            if (m.Msg == WM_NETCLOSE)
             {
                 ON_WM_NETCLOSE(ref m);
                 return true;

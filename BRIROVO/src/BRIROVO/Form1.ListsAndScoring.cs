@@ -417,7 +417,7 @@ namespace BRIROVO
                     Marshal.StructureToPtr(rect, m.LParam, true);
                     break;
 
-                case 1224:
+                case WM_VOTE_COUNT:
                     // 收到网络数据当前
                     if (raceFramImpl != null)
                     {
@@ -425,7 +425,7 @@ namespace BRIROVO
                         raceFramImpl.RefreshTempeltPanel();                             
                     }
                     break;
-                case 2025:
+                case WM_InitRunEnvironment:
                     ON_WM_InitRunEnvironment();
                     break;
                 default:
