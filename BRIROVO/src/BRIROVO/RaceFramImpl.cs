@@ -1916,13 +1916,7 @@ namespace BRIROVO
                 {
                     for (int i = 0; i < raceFram1.HJmingcilist.Count; i++)
                     {
-                        // The second frame copies each rank by parsing the first frame's text. An
-                        // item blanked above because its round was not found is blanked here too.
-                        int mc;
-                        if (int.TryParse(raceFram0.HJmingcilist[i].TempeltItem.GetValue(), out mc))
-                            raceFram1.HJmingcilist[i].Setvalue(mc);
-                        else
-                            raceFram1.HJmingcilist[i].TempeltItem.SetValue("");
+                        CopyMingci(raceFram0.HJmingcilist[i], raceFram1.HJmingcilist[i]);
                     }
                 }
             }
@@ -1940,6 +1934,18 @@ namespace BRIROVO
                     }
                 }
             }
+        }
+        /// <summary>
+        /// The second frame copies a rank by parsing the first frame's text. An item blanked
+        /// because its round or detail was not found is blanked here too.
+        /// </summary>
+        private static void CopyMingci(MingciValueObj from, MingciValueObj to)
+        {
+            int mc;
+            if (int.TryParse(from.TempeltItem.GetValue(), out mc))
+                to.Setvalue(mc);
+            else
+                to.TempeltItem.SetValue("");
         }
         private void UpdateMxmingci(DuixiangAlldefen df)
         {
@@ -1983,13 +1989,7 @@ namespace BRIROVO
                 {
                     for (int i = 0; i < raceFram1.Mxmingcilist.Count; i++)
                     {
-                        // The same parse rule applies. An item blanked for a missing round or
-                        // detail is blanked here too.
-                        int mc;
-                        if (int.TryParse(raceFram0.Mxmingcilist[i].TempeltItem.GetValue(), out mc))
-                            raceFram1.Mxmingcilist[i].Setvalue(mc);
-                        else
-                            raceFram1.Mxmingcilist[i].TempeltItem.SetValue("");
+                        CopyMingci(raceFram0.Mxmingcilist[i], raceFram1.Mxmingcilist[i]);
                     }
                 }
             }
