@@ -83,7 +83,7 @@ namespace Templet
             flashItemHelper = new FlashTempletItemHelper(components);
         }
         /// <summary>
-        /// Relies on membmp already existing. CreateMem builds it from OnSizeChanged.
+        /// Relies on membmp already existing. CreateMem builds it from OnSizeChanged and SetPanelSize.
         /// </summary>
         private void panel_Paint(object sender, PaintEventArgs e)
         {
@@ -93,6 +93,7 @@ namespace Templet
         public void SetPanelSize(Size size)
         {
             panel.Size = size;
+            CreateMem();
         }
 
         public Size PanelSize

@@ -169,12 +169,15 @@ namespace BRIROVO.Tests
         }
 
         [Fact]
-        public void MeasureWithoutBufferGivesPanelSize()
+        public void MeasureWithoutBufferGivesPanelSizeAndNewSizeGivesItsFrame()
         {
             TempeltPanel p = new TempeltPanel();
             p.SetPanelSize(new Size(800, 600));
             p.gmem = null;
             Assert.Equal(new SizeF(800, 600), p.MeasureString(new TempeltItemtxt(p)));
+            // A new panel size (the editor's 模板属性, a template's cx/cy) gives a frame of that size.
+            p.SetPanelSize(new Size(1280, 1024));
+            Assert.Equal(new Size(1280, 1024), p.GetMemPaintbmp(true).Size);
         }
 
         // The shipped templates' items move in the editor (its arrow keys and mouse need EnableMoving).
