@@ -188,7 +188,10 @@ namespace Templet
                 {
                     return false;
                 }
-                streamWriter = new StreamWriter(fileStream);
+                // The text is written in the encoding its declaration names; UTF-8 without a byte
+                // order mark, as SerializeXML's text begins at '<'.
+                Encoding encoding = Encoding.GetEncoding(xmlencoding);
+                streamWriter = new StreamWriter(fileStream, encoding is UTF8Encoding ? new UTF8Encoding(false) : encoding);
                 streamWriter.Write(str);
                 return true;
             }

@@ -121,6 +121,9 @@ namespace BRIROVO.Tests
             var xs = new Tools.Serialize.XmlSerialize();
             Assert.True(xs.SerializeXMLFile(new Note { Text = "line1\r\nline2" }, "utf-8", f));
             Assert.Equal("line1\nline2", xs.DeserializeXMLFile<Note>("utf-8", f).Text);
+            // A file in another encoding holds the bytes its declaration names.
+            Assert.True(xs.SerializeXMLFile(new Note { Text = "café" }, "iso-8859-1", f));
+            Assert.Equal("café", xs.DeserializeXMLFile<Note>("iso-8859-1", f).Text);
         }
     }
 }
