@@ -50,15 +50,17 @@ namespace BRIROVO.Tests
         {
             public ProgressFrm Frm;
             public bool Result, Closed;
+            public ManualResetEvent Abort;
             public bool DoneProgress()
             {
                 Frm.SetProgressRang(0, 10);
                 Frm.SetProgress(5);
                 Frm.AddLog("上传第1项");
+                if (Abort != null) Abort.WaitOne();
                 if (!Result) throw new InvalidOperationException("网络错误");
                 return true;
             }
-            public void AbortProgress() { }
+            public void AbortProgress() { if (Abort != null) Abort.Set(); }
             public void ProgressClosing() { Closed = true; }
         }
 
@@ -83,6 +85,21 @@ namespace BRIROVO.Tests
             button.PerformClick();
             Assert.True(job.Closed);
             Assert.False(offUi);
+        }
+
+        // 取消 while the worker runs: the window waits for the worker, which logs its end and stops.
+        // A hang there ends the test host, which tests/run reports as a failure.
+        [Fact]
+        public void ProgressDialogClosesWhileWorkerRuns()
+        {
+            Job job = new Job { Result = false, Abort = new ManualResetEvent(false) };
+            ProgressFrm frm = new ProgressFrm("上传项目", job);
+            job.Frm = frm;
+            frm.Show();
+            PumpUntil(() => frm.Controls["richLog"].Text.Contains("上传第1项"));
+            using (new System.Threading.Timer(_ => Environment.Exit(1), null, 10000, Timeout.Infinite))
+                ((Button)frm.Controls["button1"]).PerformClick();
+            Assert.True(job.Closed);
         }
     }
 }

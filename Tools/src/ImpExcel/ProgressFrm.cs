@@ -294,7 +294,8 @@ namespace Tools.ImpExcel
         }
 
         /// <summary>
-        /// From the worker thread, Invoke blocks until the UI thread has appended the text.
+        /// From the worker thread the text is handed to the UI thread without waiting for it, since
+        /// FormClosing may be holding the UI thread until the worker ends.
         /// </summary>
         public void AddLog(string slog)
         {
@@ -303,7 +304,7 @@ namespace Tools.ImpExcel
             {
                 //允许跨线程调用。交给 richLog：Mono 在窗体句柄建完后才记下窗体的创建线程，而工作线程在
                 //Load（句柄创建之中）就已启动，这时 this.Invoke 不切换线程，会在工作线程上直接改写 richLog
-                this.richLog.Invoke(new DelegateChageRichLog(delegateChageRichLog), new object[] { slog });
+                this.richLog.BeginInvoke(new DelegateChageRichLog(delegateChageRichLog), new object[] { slog });
             }
             else
             {
