@@ -272,9 +272,12 @@ namespace BRIROVO
             {
                 if (xlapp != null)
                 {
-                    objBook.Close(Excel.XlSaveAction.xlDoNotSaveChanges, Type.Missing, Type.Missing);
+                    // The workbook is closed only when Add made one; the handle is read before Quit.
+                    if (objBook != null)
+                        objBook.Close(Excel.XlSaveAction.xlDoNotSaveChanges, Type.Missing, Type.Missing);
+                    int hWnd = xlapp.Hwnd;
                     xlapp.Quit();
-                    OfficeHelper.KillSpecialExcel(new IntPtr(xlapp.Hwnd));
+                    OfficeHelper.KillSpecialExcel(new IntPtr(hWnd));
                 }
                 dfmx2.Cursor = System.Windows.Forms.Cursors.Default;
                 if (BRetSucc)
