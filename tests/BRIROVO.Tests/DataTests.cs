@@ -146,6 +146,7 @@ namespace BRIROVO.Tests
                 List<float> weighted = new List<float>();
                 Assert.True(table.GetPWMxScore(pw, hj, 905, weighted));
                 Assert.Equal(new[] { 27f, 18f }, weighted);
+                Assert.False(table.Update2(905, 905, 905, new CPWCMD_SORCEMA_OBJ()));
             }
             finally
             {

@@ -241,6 +241,12 @@ namespace BRIROVO
         {
             lock (slock)
             {
+                // As in Add2: without a score, Remove(-1, 1) below would throw outside the try block.
+                if (cobj.sorcecount <= 0)
+                {
+                    return false;
+                }
+
                 string mx = "";
                 for (int i = 0; i < cobj.sorcecount; i++)
                 {
