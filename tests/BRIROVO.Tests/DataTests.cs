@@ -155,6 +155,17 @@ namespace BRIROVO.Tests
             }
         }
 
+        // A judge whose mark on item 0 made them pressing still counts as pressing after marking item 1.
+        [Fact]
+        public void MarkOnSecondItemKeepsJudgePressing()
+        {
+            Huanjie hj = new Huanjie { MxList = new List<Huanjiemx> { new Huanjiemx(), new Huanjiemx() } };
+            HPScore hp = new HPScore(new List<Pingwei> { new Pingwei { weight = 1 } }, hj);
+            hp.AddScore(0, 0, 8);
+            hp.AddScore(1, 0, 7);
+            Assert.Equal(1, hp.PwPresscount);
+        }
+
         // The max/min marks that flash leave out judges without a mark (a total of 0).
         [Fact]
         public void MaxAndMinMarksSkipJudgesWithoutAMark()

@@ -177,13 +177,13 @@ namespace BRIROVO
             List<double> l = mxScoreList[mxlistidx];
             if (pwlistidx >= 0 && pwlistidx < l.Count)
                 l[pwlistidx] = tscore * pingweilist[pwlistidx].weight;
-            // Only a nonzero mark on item 0 sets the pressing flag; a call for any other item
-            // clears it.
+            // Pressing follows item 0 alone, as in the other overloads: a mark on another item
+            // leaves the flag as it is.
             if (mxlistidx == 0 && tscore != 0)//总明细
             {
                 m_pwPressflages[pwlistidx] = true;
             }
-            else
+            else if (mxlistidx == 0)
             {
                 m_pwPressflages[pwlistidx] = false;
             }
