@@ -21,7 +21,7 @@ namespace DriverQWvs
         public static extern void QWUnInitLog();
 
         [DllImport("QWVoteServerc.dll", EntryPoint = "QWLogWrite")]
-        public static extern void QWLogWrite(bool bshow, string title, string strlogtxt);
+        public static extern void QWLogWrite(bool bshow, uint logMask, string title, string strlogtxt);
 
         [DllImport("QWVoteServerc.dll", EntryPoint = "QWSetLogOutMask")]
         public static extern void QWSetLogOutMask(uint logOutMask);
